@@ -907,7 +907,9 @@ namespace IrisNetworkViewer
         void tmr_Tick(Object Sender, EventArgs e)
         {
             MotionTimerTick++;
-            System.Media.SystemSounds.Exclamation.Play();
+            // Console.Beep: Mono's SystemSounds player spins a thread for good when no sound
+            // device opens.
+            Console.Beep();
 
             // The timer ticks once per second and beeps on each tick, so an event gives eight
             // beeps over about eight seconds before the status text resets.
@@ -996,11 +998,11 @@ namespace IrisNetworkViewer
 
             //CONTROL키를 누른상태와 누르지 않은 상태를 구분
             //ctrl 누른상태로 SeqMode로 설정해놓은 Stream만 가져옴
-            if (((GetAsyncKeyState((int)System.Windows.Forms.Keys.ControlKey) & 32768) > 0) && (!sc.GetSeqState()))
+            if (((Control.ModifierKeys & Keys.Control) == Keys.Control) && (!sc.GetSeqState()))
             {
-                // The high bit (32768) of GetAsyncKeyState means Ctrl is down right now. A
-                // Ctrl-click adds a stream to the sequence list once, because a stream already in
-                // sequence mode is skipped.
+                // Control.ModifierKeys tells whether Ctrl is down right now. A Ctrl-click adds a
+                // stream to the sequence list once, because a stream already in sequence mode is
+                // skipped.
                 sc.SetSeq(++seqIdx);
                 lstSeqStream.Add(sc);
             }
@@ -1208,14 +1210,6 @@ namespace IrisNetworkViewer
 
         #endregion
 
-        #region FUNCTION_FOR_KEY
-        #region KeyState
-        [DllImport("user32.dll")]
-        static extern int GetAsyncKeyState(int vKey);
-        #endregion
-
-        #endregion
-
         /// <summary>
         /// Keys start at 1 and rise by one per call.
         /// </summary>
@@ -1398,7 +1392,7 @@ namespace IrisNetworkViewer
 
             //CONTROL키를 누른상태와 누르지 않은 상태를 구분
             //ctrl 누른상태로 SeqMode로 설정해놓은 Stream만 가져옴
-            if (((GetAsyncKeyState((int)System.Windows.Forms.Keys.ControlKey) & 32768) > 0) && (!sc.GetSeqState()))
+            if (((Control.ModifierKeys & Keys.Control) == Keys.Control) && (!sc.GetSeqState()))
             {
                 sc.SetSeq(++seqIdx);
                 lstSeqStream.Add(sc);

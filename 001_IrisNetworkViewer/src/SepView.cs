@@ -32,10 +32,11 @@ namespace IrisNetworkViewer
         /// </summary>
         public SepView(Object sender, Object scControl, int index)
         {
+            // Set first: SizeChanged, which sizes it, can fire inside InitializeComponent.
+            scontrol = (StreamControl)scControl;
             InitializeComponent();
 
             parent = (DVR)sender;
-            scontrol = (StreamControl)scControl;
             sct = (DVR.StreamControlTag)scontrol.Tag;
 
             // A lost or failed stream closes the window, which runs the FormClosing cleanup.

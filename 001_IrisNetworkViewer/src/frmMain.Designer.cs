@@ -514,7 +514,6 @@ namespace IrisNetworkViewer
             this.tabMain.TabIndex = 0;
             this.tabMain.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.tabMain_DrawItem);
             this.tabMain.SelectedIndexChanged += new System.EventHandler(this.tabMain_SelectedIndexChanged);
-            this.tabMain.SizeChanged += new System.EventHandler(this.Common_Resize);
             // 
             // tabConnect
             // 

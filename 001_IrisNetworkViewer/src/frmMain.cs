@@ -759,11 +759,10 @@ namespace IrisNetworkViewer
 
         public void ChannelToggle(int ch, DVR.DVRType type, bool isOn, ref bool[] arr)
         {
-            // ch is both the 1-based icon suffix and the index into arr, so arr needs at least
-            // ch+1 entries.
+            // ch is the 1-based icon suffix, so its flag in arr is arr[ch - 1].
             PictureBox pb;
 
-            if (type == DVR.DVRType.PLAYBACK)
+            if (type == DVR.DVRType.PB)
                 pb = this.Controls.Find("picLiveChannel" + (ch).ToString(), true)[0] as PictureBox;
             else
                 pb = this.Controls.Find("picPBChannel" + (ch).ToString(), true)[0] as PictureBox;
@@ -773,12 +772,12 @@ namespace IrisNetworkViewer
             if (isOn)
             {
                 curTag++;
-                arr[ch] = false;
+                arr[ch - 1] = true;
             }
             else
             {
                 curTag--;
-                arr[ch] = true;
+                arr[ch - 1] = false;
             }
 
             pb.Image = Properties.Resources.ResourceManager.GetObject((curTag).ToString()) as System.Drawing.Image;
@@ -1764,7 +1763,7 @@ namespace IrisNetworkViewer
             String orgName = dvr.GetDVRName();
 
             frmAddDVR frm = new frmAddDVR(this, dvr, Node);
-            frm.Show();
+            frm.ShowDialog();
 
             String newName = dvr.GetDVRName();
 

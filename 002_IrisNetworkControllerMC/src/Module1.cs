@@ -1,64 +1,70 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Security;
 using IrisNetworkControllerMC;
 
 internal partial class Module1
 {
     const int DECODER_FILE_OFFSET = 0;
-    const int DECODER_CONTEXT_OFFSET = 12;
+    const int DECODER_CONTEXT_OFFSET = 8;
     const int DECODER_CODEC_OFFSET = 16;
     const int DECODER_DDRAW_OFFSET = 24;
     const int DECODER_HEADER_MANAGER_OFFSET = 120;
-    const int DECODER_INDEX_OFFSET = 124;
-    const int DECODER_FLAG_OFFSET = 128;
-    const int DECODER_ITIS_OFFSET = 130;
-    const int HEADER_BITSTREAM_OFFSET = 4;
-    const int INDEX_BUFFER_OFFSET = 4;
+    const int DECODER_INDEX_OFFSET = 128;
+    const int DECODER_FLAG_OFFSET = 136;
+    const int DECODER_ITIS_OFFSET = 138;
+    const int HEADER_BITSTREAM_OFFSET = 8;
+    const int INDEX_BUFFER_OFFSET = 8;
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int DirectDrawCreate(_GUID* guid, IDirectDraw** directDraw, IUnknown* outer);
-
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void av_register_all();
-
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("avcodec")]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe AVCodec* avcodec_find_decoder(CodecID id);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("avcodec", EntryPoint = "avcodec_alloc_context3")]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe AVCodecContext* avcodec_alloc_context();
+    public static extern unsafe AVCodecContext* avcodec_alloc_context(AVCodec* codec);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("avcodec", EntryPoint = "avcodec_open2")]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int avcodec_open(AVCodecContext* context, AVCodec* codec);
+    public static extern unsafe int avcodec_open(AVCodecContext* context, AVCodec* codec, void* options);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("msvcrt.dll")]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int fclose(_iobuf* file);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void* @new(uint size);
+    /// <summary>
+    /// Zeroed memory from the unmanaged heap.
+    /// </summary>
+    public static unsafe void* @new(uint size)
+    {
+        byte* memory = (byte*)Marshal.AllocHGlobal((int)size);
+        for (uint i = 0; i < size; i++)
+            memory[i] = 0;
+        return memory;
+    }
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void delete(void* pointer);
+    public static unsafe void delete(void* pointer)
+    {
+        if (pointer != null)
+            Marshal.FreeHGlobal((IntPtr)pointer);
+    }
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void WriteZeroBits(CH264BitStream* stream, int count);
+    public static unsafe void WriteZeroBits(CH264BitStream* stream, int count)
+    {
+        WriteBits(stream, count, 0u);
+    }
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void CopyBitStreamBuffer(CH264BitStream* stream, byte* buffer, int* length);
+    public static unsafe void CopyBitStreamBuffer(CH264BitStream* stream, byte* buffer, int* length)
+    {
+        *length = stream->bits / 8;
+        for (int i = 0; i < *length; i++)
+            buffer[i] = stream->buffer[i];
+    }
 
     internal static unsafe void* GetDDrawPointer(DDraw* ddraw)
     {
-        return *(void**)((byte*)ddraw + 52);
+        return *(void**)((byte*)ddraw + 56);
     }
 
     internal static unsafe int GetDDrawField32(DDraw* ddraw)
@@ -84,7 +90,7 @@ internal partial class Module1
 
     internal static unsafe uint GetIndexSize(CMPEG4FileIdx* index)
     {
-        return (uint)*(int*)((byte*)index + 8);
+        return (uint)*(int*)((byte*)index + 16);
     }
 
     internal static unsafe Decoder* InitializeDecoder(Decoder* decoder)
@@ -92,13 +98,12 @@ internal partial class Module1
         byte* fields = (byte*)decoder;
         *(AVCodec**)(fields + DECODER_CODEC_OFFSET) = null;
         *(AVCodecContext**)(fields + DECODER_CONTEXT_OFFSET) = null;
-        av_register_all();
         *(AVCodec**)(fields + DECODER_CODEC_OFFSET) = avcodec_find_decoder(CodecID.CODEC_ID_H264);
-        AVCodecContext* context = avcodec_alloc_context();
+        AVCodecContext* context = avcodec_alloc_context(*(AVCodec**)(fields + DECODER_CODEC_OFFSET));
         *(AVCodecContext**)(fields + DECODER_CONTEXT_OFFSET) = context;
-        avcodec_open(context, *(AVCodec**)(fields + DECODER_CODEC_OFFSET));
+        avcodec_open(context, *(AVCodec**)(fields + DECODER_CODEC_OFFSET), null);
 
-        CH264StreamHeaderManager* headerMemory = (CH264StreamHeaderManager*)@new(8u);
+        CH264StreamHeaderManager* headerMemory = (CH264StreamHeaderManager*)@new(16u);
         CH264StreamHeaderManager* headerManager = null;
         bool headerConstructed = false;
         try
@@ -114,7 +119,7 @@ internal partial class Module1
         }
         *(CH264StreamHeaderManager**)(fields + DECODER_HEADER_MANAGER_OFFSET) = headerManager;
 
-        CMPEG4FileIdx* indexMemory = (CMPEG4FileIdx*)@new(52u);
+        CMPEG4FileIdx* indexMemory = (CMPEG4FileIdx*)@new(64u);
         CMPEG4FileIdx* index = null;
         bool indexConstructed = false;
         try
@@ -131,11 +136,11 @@ internal partial class Module1
         *(CMPEG4FileIdx**)(fields + DECODER_INDEX_OFFSET) = index;
 
         *(fields + DECODER_ITIS_OFFSET) = 1;
-        *(int*)(fields + 132) = 0;
+        *(int*)(fields + 140) = 0;
         *(long*)(fields + 96) = 0L;
         *(int*)(fields + 144) = 0;
         *(fields + DECODER_FLAG_OFFSET) = 0;
-        *(fields + 129) = 1;
+        *(fields + 137) = 1;
         return decoder;
     }
 
@@ -311,10 +316,10 @@ internal partial class Module1
     internal static unsafe void ResetIndex(CMPEG4FileIdx* index)
     {
         byte* fields = (byte*)index;
-        *(int*)(fields + 4) = 0;
-        *(int*)(fields + 8) = 0;
-        *(int*)(fields + 12) = 0;
+        *(void**)(fields + INDEX_BUFFER_OFFSET) = null;
         *(int*)(fields + 16) = 0;
+        *(int*)(fields + 20) = 0;
+        *(int*)(fields + 24) = 0;
     }
 
     internal static unsafe void ReleaseIndexBuffer(CMPEG4FileIdx* index)

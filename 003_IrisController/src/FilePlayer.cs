@@ -515,6 +515,7 @@ namespace IrisController
             if (ReadyChangeCount >= TotalChannelCount)
             {
                 init = true;
+                ReadyChangeCount = 0;
             }
         }
 

@@ -7,36 +7,6 @@ using System.Threading;
 
 namespace IrisNetworkController
 {
-    /// <summary>
-    /// Carries the new system version read by the status poll, not a channel number.
-    /// </summary>
-    public class DVRTypeArgs : EventArgs
-    {
-        public int DVRType { get; set; }
-        public DVRTypeArgs(int t)
-        {
-            DVRType = t;
-        }
-    }
-
-    /// <summary>
-    /// A snapshot of every settings group. The SendXxxinfo methods take these same types to write
-    /// settings back.
-    /// </summary>
-    public class DVROptionArgs : EventArgs
-    {
-        public SystemInfo sysinfo { get; set; }
-        public DisplayInfo dispinfo { get; set; }
-        public CameraInfo caminfo { get; set; }
-        public RecordInfo recinfo { get; set; }
-        public MotionInfo motinfo { get; set; }
-        public EventInfo evtinfo { get; set; }
-        public WeeklyInfo weekinfo { get; set; }
-        public MonthlyInfo monthinfo { get; set; }
-        public HDDInfo hddinfo { get; set; }
-        public SubUserInfo subinfo { get; set; }
-    }
-
     public class CommandControl : UserControl
     {
         // Event handler

@@ -7,7 +7,7 @@ namespace IrisNetworkController
     public class DVRTypeArgs : EventArgs
     {
         /// <summary>
-        /// Holds the recorder model number that is passed to the upper layer.
+        /// Holds the system version reply, the recorder's channel count, passed to the upper layer.
         /// </summary>
         private int dvrtype;
 

@@ -216,23 +216,22 @@ namespace IrisNetworkController
             {
                 laststat = stat;
 
-                // A fall back to LISTENED is reported as a failed connection.
-                if (stat == (int)StreamMC.StreamMC_Status.LISTENED)
+                if (stat == (int)SCSTAT.SCSTAT_CONNFAIL)
                 {
                     if (ConnectionFailed != null) ConnectionFailed(this, new EventArgs());
                 }
                 else
-                    if (stat == (int)StreamMC.StreamMC_Status.CONNECTED)
+                    if (stat == (int)SCSTAT.SCSTAT_CONNSUCC)
                     {
                         if (ConnectionEstablished != null) ConnectionEstablished(this, new EventArgs());
                     }
                     else
-                        if (stat == (int)StreamMC.StreamMC_Status.DISCONNECTED)
+                        if (stat == (int)SCSTAT.SCSTAT_CONNLOST)
                         {
                             if (ConnectionLost != null) ConnectionLost(this, new EventArgs());
                         }
                         else
-                            if (stat == (int)StreamMC.StreamMC_Status.FIRST_FRAME_PLAYED)
+                            if (stat == (int)SCSTAT.SCSTAT_STREAMING)
                             {
                                 if (StreamingEstablished != null) StreamingEstablished(this, new EventArgs());
                             }

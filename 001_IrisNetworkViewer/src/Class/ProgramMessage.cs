@@ -16,6 +16,26 @@ namespace IrisNetworkViewer.Class
             ENG
         }
 
+        /// <summary>
+        /// Index of each message in the table that the code reads by name.
+        /// </summary>
+        public enum Idx
+        {
+            NoData = 0,
+            DelGroup_Ask = 1,
+            DelGroup_Title = 2,
+            DelDVR_Ask1 = 3,
+            DelDVR_Ask2 = 4,
+            SelectFilePath = 5,
+            Connect = 11,
+            Disconnect = 12,
+            Modify = 13,
+            Delete = 14,
+            NewGroup = 15,
+            DelGroup = 16,
+            AddDVR = 17
+        }
+
         static Dictionary<Language, List<string>> Message;
         static Language language;
 

@@ -1,5 +1,9 @@
 using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using System.Threading;
 using NAudio.Wave;
 
 namespace IrisNetworkControllerMC
@@ -18,6 +22,8 @@ namespace IrisNetworkControllerMC
         private const int AF_INET = 2;
         private const int SOCK_DGRAM = 2;
         private const int IPPROTO_UDP = 17;
+        private const int SOCK_STREAM = 1;
+        private const int IPPROTO_TCP = 6;
         /// <summary>
         /// Socket handles are kept as uint, so the all-ones failure handle is compared as
         /// uint.MaxValue.
@@ -76,8 +82,8 @@ namespace IrisNetworkControllerMC
         private byte[] sunet;
         private byte[] sutout;
 
-        private int Alarmed_Ch;
-        private int Motioned_Ch;
+        private int Alarmed_Ch = -1;
+        private int Motioned_Ch = -1;
 
         private byte[] m_DAYTIME;
         private byte[,] m_PBDATA;
@@ -144,6 +150,7 @@ namespace IrisNetworkControllerMC
             uint addr;
             addr = NativeMethods.inet_addr(address);
             ushort sport = NativeMethods.htons((ushort)port);
+            NativeMethods.connect(audioSendSocket, addr, sport);
 
             return true;
         }
@@ -166,6 +173,536 @@ namespace IrisNetworkControllerMC
             ptrHeader->field1 = cmd;
             ptrHeader->field2 = ~cmd;
             return ptrHeader;
+        }
+
+        /// <summary>
+        /// Sends one packet on the command link. A send on a link that is not up is dropped, as a
+        /// failed Winsock send was.
+        /// </summary>
+        private unsafe void SendPacket(CSCMD cmd, byte[] body)
+        {
+            cs_pkt_header_t header;
+            PrepareHeader(&header, (int)cmd);
+            header.length = body.Length;
+            byte[] packet = new byte[sizeof(cs_pkt_header_t) + body.Length];
+            Marshal.Copy(new IntPtr(&header), packet, 0, sizeof(cs_pkt_header_t));
+            Buffer.BlockCopy(body, 0, packet, sizeof(cs_pkt_header_t), body.Length);
+            fixed (byte* p = packet)
+            {
+                NativeMethods.send(cmdSocket, p, packet.Length, 0);
+            }
+        }
+
+        private static byte[] Ints(params int[] values)
+        {
+            byte[] body = new byte[values.Length * 4];
+            Buffer.BlockCopy(values, 0, body, 0, body.Length);
+            return body;
+        }
+
+        /// <summary>
+        /// Writes an array of a settings group at its layout size: zeros where the array is
+        /// missing or short.
+        /// </summary>
+        private static void PutArray(BinaryWriter w, Array a, int size)
+        {
+            byte[] bytes = new byte[size];
+            if (a != null)
+                Buffer.BlockCopy(a, 0, bytes, 0, Math.Min(size, Buffer.ByteLength(a)));
+            w.Write(bytes);
+        }
+
+        private static int GetInt(byte[] b, ref int off)
+        {
+            off += 4;
+            return BitConverter.ToInt32(b, off - 4);
+        }
+
+        private static float GetFloat(byte[] b, ref int off)
+        {
+            off += 4;
+            return BitConverter.ToSingle(b, off - 4);
+        }
+
+        private static T GetArray<T>(byte[] b, ref int off, T a) where T : class
+        {
+            Array arr = (Array)(object)a;
+            int n = Buffer.ByteLength(arr);
+            Buffer.BlockCopy(b, off, arr, 0, n);
+            off += n;
+            return a;
+        }
+
+        private static bool Receive(Socket sock, byte[] buf, int count)
+        {
+            int got = 0;
+            while (got < count)
+            {
+                int n = sock.Receive(buf, got, count - got, SocketFlags.None);
+                if (n <= 0)
+                    return false;
+                got += n;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Connects to serverAddr:serverPort and reads the DVR's packets until CommandThreadKill
+        /// clears isThreadRunning (the link is then closed quietly) or the DVR drops the link
+        /// (CONNLOST).
+        /// </summary>
+        public unsafe void CommandThread()
+        {
+            isThreadRunning = true;
+            status = (int)CCSTAT.CCSTAT_WAIT;
+            cmdSocket = NativeMethods.socket(AF_INET, SOCK_STREAM, IPPROTO_TCP);
+            Socket sock = NativeMethods.GetSocket(cmdSocket);
+            if (NativeMethods.connect(cmdSocket, NativeMethods.inet_addr(serverAddr), NativeMethods.htons((ushort)serverPort)) != 0)
+            {
+                status = (int)CCSTAT.CCSTAT_CONNFAIL;
+                NativeMethods.closesocket(cmdSocket);
+                isThreadRunning = false;
+                return;
+            }
+            status = (int)CCSTAT.CCSTAT_CONNSUCC;
+
+            byte[] head = new byte[sizeof(cs_pkt_header_t)];
+            while (isThreadRunning)
+            {
+                byte[] body;
+                try
+                {
+                    if (!sock.Poll(100000, SelectMode.SelectRead))
+                        continue;
+                    if (!Receive(sock, head, head.Length))
+                        break;
+                    body = new byte[BitConverter.ToInt32(head, 16)];
+                    if (!Receive(sock, body, body.Length))
+                        break;
+                }
+                catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+                {
+                    break;
+                }
+                HandlePacket(BitConverter.ToInt32(head, 8), body);
+            }
+            if (isThreadRunning)
+                status = (int)CCSTAT.CCSTAT_CONNLOST;
+            isThreadRunning = false;
+            NativeMethods.closesocket(cmdSocket);
+        }
+
+        /// <summary>
+        /// Takes one reply or event of the DVR into the fields the callers poll.
+        /// </summary>
+        private void HandlePacket(int cmd, byte[] b)
+        {
+            int off = 0;
+            switch ((CSCMD)cmd)
+            {
+                case CSCMD.LOGIN:
+                    int ok = GetInt(b, ref off);
+                    sessionID = GetInt(b, ref off);
+                    status = (int)(ok == 1 ? CCSTAT.CCSTAT_LOGINSUCC : CCSTAT.CCSTAT_LOGINFAIL);
+                    break;
+                case CSCMD.SYSVER:
+                    int channels = GetInt(b, ref off);
+                    firmVer = GetInt(b, ref off);
+                    sysver = channels;
+                    break;
+                case CSCMD.OPT_SYS:
+                    m_SETUP_LANG = GetInt(b, ref off);
+                    m_SETUP_VIDEO_FMT = GetInt(b, ref off);
+                    m_SETUP_PASSWD = GetArray(b, ref off, new byte[32]);
+                    m_SETUP_TIME_FMT = GetInt(b, ref off);
+                    m_SETUP_DATE_FMT = GetInt(b, ref off);
+                    m_SETUP_VERSION_INFO = GetArray(b, ref off, new byte[32]);
+                    break;
+                case CSCMD.OPT_DISP:
+                    m_SETUP_BRIGHTNESS = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_CONTRAST = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_SEQDWELL_TIME = GetInt(b, ref off);
+                    m_SETUP_SPOT_TIME = GetInt(b, ref off);
+                    m_SETUP_TIMEDATE_DISP = GetInt(b, ref off);
+                    m_SETUP_POPUP_ENABLE = GetInt(b, ref off);
+                    break;
+                case CSCMD.OPT_CAM:
+                    m_SETUP_CAMID = GetArray(b, ref off, new byte[16, 16]);
+                    m_SETUP_PTZTYPE = GetArray(b, ref off, new byte[16]);
+                    break;
+                case CSCMD.OPT_REC:
+                    m_SETUP_REC_STOPKEY = GetInt(b, ref off);
+                    m_SETUP_REC_WATERMARK = GetInt(b, ref off);
+                    m_SETUP_REC_RESOLUTION = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_REC_USE = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_REC_QUALITY = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_REC_FRAMERATE = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_REC_SOUNDON = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_REC_DELLOCK = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_REC_SCHUSE = GetInt(b, ref off);
+                    break;
+                case CSCMD.OPT_MOT:
+                    m_SETUP_EVENTREC_AREA = GetArray(b, ref off, new byte[16, 10, 11]);
+                    break;
+                case CSCMD.OPT_EVT:
+                    m_SETUP_EVTREC_QUALITY = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_FRAME = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_ENABLE = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_TYPE = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_PRE_REC = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_DELETE_LOCK = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_SENSITIVITY = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_SENSOR = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_ALARM_IN = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_OUT = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_BUZZER = GetArray(b, ref off, new byte[16]);
+                    m_SETUP_EVTREC_DURATION = GetArray(b, ref off, new byte[16]);
+                    break;
+                case CSCMD.OPT_WEEK:
+                    m_SETUP_REC_SCHWEEKY = GetArray(b, ref off, new byte[7, 24]);
+                    break;
+                case CSCMD.OPT_MONTH:
+                    m_SETUP_REC_SCHMONTHY = GetArray(b, ref off, new byte[31, 24]);
+                    break;
+                case CSCMD.OPT_HDD:
+                    m_SETUP_HDD_TOTALSIZE = GetFloat(b, ref off);
+                    m_SETUP_HDD_FREESIZE = GetFloat(b, ref off);
+                    m_SETUP_HDD_OVERWRITE = GetInt(b, ref off);
+                    break;
+                case CSCMD.OPT_SUB:
+                    suid = GetArray(b, ref off, new byte[10, 16]);
+                    susetup = GetArray(b, ref off, new byte[10]);
+                    susearch = GetArray(b, ref off, new byte[10]);
+                    suptz = GetArray(b, ref off, new byte[10]);
+                    sunet = GetArray(b, ref off, new byte[10]);
+                    sutout = GetArray(b, ref off, new byte[10]);
+                    break;
+                case CSCMD.OPTION:
+                    optstatus = (int)CCSTAT.CCSTAT_OPT_RECV;
+                    break;
+                case CSCMD.PB_DAY:
+                    m_DAYTIME = GetArray(b, ref off, new byte[24]);
+                    pbstatus = (int)CCSTAT.CCSTAT_PBHOUR;
+                    break;
+                case CSCMD.PB_HOUR:
+                    m_PBDATA = GetArray(b, ref off, new byte[16, 60]);
+                    pbstatus = (int)CCSTAT.CCSTAT_PBMINUTE;
+                    break;
+                case CSCMD.PB_DAYFULL:
+                    m_DAYFULL = GetArray(b, ref off, new byte[24, 16, 60]);
+                    pbstatus = (int)CCSTAT.CCSTAT_PBDAYFULL;
+                    break;
+                case CSCMD.PB_END:
+                    pbstatus = (int)CCSTAT.CCSTAT_PBEND;
+                    break;
+                case CSCMD.PB_FAIL:
+                    pbstatus = (int)CCSTAT.CCSTAT_PBFAIL;
+                    break;
+                case CSCMD.MOTION:
+                    Motioned_Ch = GetInt(b, ref off);
+                    break;
+                case CSCMD.ALARM:
+                    Alarmed_Ch = GetInt(b, ref off);
+                    break;
+            }
+        }
+
+        public void reqLogin(string ID, string PW)
+        {
+            byte[] body = new byte[32];
+            System.Text.Encoding.ASCII.GetBytes(ID, 0, Math.Min(ID.Length, 16), body, 0);
+            System.Text.Encoding.ASCII.GetBytes(PW, 0, Math.Min(PW.Length, 16), body, 16);
+            SendPacket(CSCMD.LOGIN, body);
+        }
+
+        public void reqSystemVersion()
+        {
+            SendPacket(CSCMD.SYSVER, new byte[0]);
+        }
+
+        /// <summary>
+        /// Asks for I-frames only (or all frames) on this session's streams.
+        /// </summary>
+        public void reqFramerate(bool IFrameOnly)
+        {
+            SendPacket(CSCMD.FRAMERATE, Ints(sessionID, IFrameOnly ? 1 : 0));
+        }
+
+        /// <summary>
+        /// optstatus is cleared first, so the next OPTION reply reads as a new 11.
+        /// </summary>
+        public void reqRemoteOptionInfo()
+        {
+            optstatus = 0;
+            SendPacket(CSCMD.OPTION, new byte[0]);
+        }
+
+        public void setSysinfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            w.Write(m_SETUP_LANG);
+            w.Write(m_SETUP_VIDEO_FMT);
+            PutArray(w, m_SETUP_PASSWD, 32);
+            w.Write(m_SETUP_TIME_FMT);
+            w.Write(m_SETUP_DATE_FMT);
+            PutArray(w, m_SETUP_VERSION_INFO, 32);
+            SendPacket(CSCMD.OPT_SYS, body.ToArray());
+        }
+
+        public void setDispinfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            PutArray(w, m_SETUP_BRIGHTNESS, 16);
+            PutArray(w, m_SETUP_CONTRAST, 16);
+            w.Write(m_SETUP_SEQDWELL_TIME);
+            w.Write(m_SETUP_SPOT_TIME);
+            w.Write(m_SETUP_TIMEDATE_DISP);
+            w.Write(m_SETUP_POPUP_ENABLE);
+            SendPacket(CSCMD.OPT_DISP, body.ToArray());
+        }
+
+        public void setCaminfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            PutArray(w, m_SETUP_CAMID, 256);
+            PutArray(w, m_SETUP_PTZTYPE, 16);
+            SendPacket(CSCMD.OPT_CAM, body.ToArray());
+        }
+
+        public void setRecinfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            w.Write(m_SETUP_REC_STOPKEY);
+            w.Write(m_SETUP_REC_WATERMARK);
+            PutArray(w, m_SETUP_REC_RESOLUTION, 16);
+            PutArray(w, m_SETUP_REC_USE, 16);
+            PutArray(w, m_SETUP_REC_QUALITY, 16);
+            PutArray(w, m_SETUP_REC_FRAMERATE, 16);
+            PutArray(w, m_SETUP_REC_SOUNDON, 16);
+            PutArray(w, m_SETUP_REC_DELLOCK, 16);
+            w.Write(m_SETUP_REC_SCHUSE);
+            SendPacket(CSCMD.OPT_REC, body.ToArray());
+        }
+
+        public void setMotinfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            PutArray(w, m_SETUP_EVENTREC_AREA, 1760);
+            SendPacket(CSCMD.OPT_MOT, body.ToArray());
+        }
+
+        public void setEvtinfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            PutArray(w, m_SETUP_EVTREC_QUALITY, 16);
+            PutArray(w, m_SETUP_EVTREC_FRAME, 16);
+            PutArray(w, m_SETUP_EVTREC_ENABLE, 16);
+            PutArray(w, m_SETUP_EVTREC_TYPE, 16);
+            PutArray(w, m_SETUP_EVTREC_PRE_REC, 16);
+            PutArray(w, m_SETUP_EVTREC_DELETE_LOCK, 16);
+            PutArray(w, m_SETUP_EVTREC_SENSITIVITY, 16);
+            PutArray(w, m_SETUP_EVTREC_SENSOR, 16);
+            PutArray(w, m_SETUP_EVTREC_ALARM_IN, 16);
+            PutArray(w, m_SETUP_EVTREC_OUT, 16);
+            PutArray(w, m_SETUP_EVTREC_BUZZER, 16);
+            PutArray(w, m_SETUP_EVTREC_DURATION, 16);
+            SendPacket(CSCMD.OPT_EVT, body.ToArray());
+        }
+
+        public void setWkinfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            PutArray(w, m_SETUP_REC_SCHWEEKY, 168);
+            SendPacket(CSCMD.OPT_WEEK, body.ToArray());
+        }
+
+        public void setMoninfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            PutArray(w, m_SETUP_REC_SCHMONTHY, 744);
+            SendPacket(CSCMD.OPT_MONTH, body.ToArray());
+        }
+
+        public void setHDDinfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            w.Write(m_SETUP_HDD_TOTALSIZE);
+            w.Write(m_SETUP_HDD_FREESIZE);
+            w.Write(m_SETUP_HDD_OVERWRITE);
+            SendPacket(CSCMD.OPT_HDD, body.ToArray());
+        }
+
+        public void setSubinfo()
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            PutArray(w, suid, 160);
+            PutArray(w, susetup, 10);
+            PutArray(w, susearch, 10);
+            PutArray(w, suptz, 10);
+            PutArray(w, sunet, 10);
+            PutArray(w, sutout, 10);
+            SendPacket(CSCMD.OPT_SUB, body.ToArray());
+        }
+
+        /// <summary>
+        /// Each playback request clears pbstatus first, so a repeated reply reads as new.
+        /// </summary>
+        public void reqPBDAYInfo(int year, int month, int day)
+        {
+            pbstatus = 0;
+            SendPacket(CSCMD.PB_DAY, Ints(year, month, day));
+        }
+
+        public void reqPBHOURInfo(int year, int month, int day, int hour)
+        {
+            pbstatus = 0;
+            SendPacket(CSCMD.PB_HOUR, Ints(year, month, day, hour));
+        }
+
+        public void reqPBDAyFullInfo(int year, int month, int day)
+        {
+            pbstatus = 0;
+            SendPacket(CSCMD.PB_DAYFULL, Ints(year, month, day));
+        }
+
+        /// <summary>
+        /// Plays the channels of the mask (bit i-1 for channel i) from the given second.
+        /// </summary>
+        public void reqPBStart(int year, int month, int day, int hour, int minute, int second, int channel)
+        {
+            pbstatus = 0;
+            SendPacket(CSCMD.PB_START, Ints(year, month, day, hour, minute, second, channel));
+        }
+
+        public void reqPBStop()
+        {
+            SendPacket(CSCMD.PB_STOP, new byte[0]);
+        }
+
+        public void reqSetPTZ(int pos, int ch)
+        {
+            SendPacket(CSCMD.PTZ, Ints(pos, ch));
+        }
+
+        /// <summary>
+        /// Binds the receive socket to a free local port and asks the DVR to send the channel's
+        /// audio there. AudioRecvThread then plays it.
+        /// </summary>
+        public void reqAudioStart(int ch)
+        {
+            audioRecvSocket = NativeMethods.socket(AF_INET, SOCK_DGRAM, IPPROTO_UDP);
+            Socket sock = NativeMethods.GetSocket(audioRecvSocket);
+            sock.Bind(new IPEndPoint(IPAddress.Any, 0));
+            SendPacket(CSCMD.AUDIO_START, Ints(ch, ((IPEndPoint)sock.LocalEndPoint).Port));
+        }
+
+        public void reqAudioStop()
+        {
+            SendPacket(CSCMD.AUDIO_STOP, new byte[0]);
+            AudioRecvThreadKill();
+        }
+
+        public void reqMicStart()
+        {
+            SendPacket(CSCMD.MIC_START, new byte[0]);
+        }
+
+        public void reqMicStop()
+        {
+            SendPacket(CSCMD.MIC_STOP, new byte[0]);
+            AudioSendThreadKill();
+        }
+
+        /// <summary>
+        /// Buffers the DVR's audio datagrams and plays them through waveOutDevice until
+        /// AudioRecvThreadKill. Without a sound device the audio is still buffered.
+        /// </summary>
+        public void AudioRecvThread()
+        {
+            Socket sock = NativeMethods.GetSocket(audioRecvSocket);
+            waveFormat = new WaveFormat(AudioFormat.RATE, AudioFormat.BITS, AudioFormat.CHANNELS);
+            bufferedWaveProvider = new BufferedWaveProvider(waveFormat);
+            bufferedWaveProvider.DiscardOnBufferOverflow = true;
+            waveOutDevice = new WaveOut(WaveCallbackInfo.FunctionCallback());
+            isAudioRecvRunning = true;
+            try
+            {
+                waveOutDevice.Init(bufferedWaveProvider);
+                waveOutDevice.Play();
+            }
+            catch (Exception e) when (e is DllNotFoundException || e is NAudio.MmException)
+            {
+                Console.WriteLine("Audio output device can't be opened: " + e.Message);
+                // Its finalizer would close the unopened device through winmm again.
+                GC.SuppressFinalize(waveOutDevice);
+            }
+
+            byte[] buf = new byte[AudioFormat.PACKET * 4];
+            while (isAudioRecvRunning)
+            {
+                try
+                {
+                    if (!sock.Poll(100000, SelectMode.SelectRead))
+                        continue;
+                    int n = sock.Receive(buf);
+                    bufferedWaveProvider.AddSamples(buf, 0, n);
+                }
+                catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+                {
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Captures the microphone with waveInDevice and sends it in AudioFormat datagrams to the
+        /// DVR's talk port until AudioSendThreadKill.
+        /// </summary>
+        public unsafe void AudioSendThread()
+        {
+            if (!makeConnectionAudioSend(serverAddr, serverPort))
+                return;
+            mic_waveFormat = new WaveFormat(AudioFormat.RATE, AudioFormat.BITS, AudioFormat.CHANNELS);
+            mic_bufferedWaveProvider = new BufferedWaveProvider(mic_waveFormat);
+            mic_bufferedWaveProvider.DiscardOnBufferOverflow = true;
+            waveInDevice = new WaveIn(WaveCallbackInfo.FunctionCallback());
+            waveInDevice.WaveFormat = mic_waveFormat;
+            waveInDevice.DataAvailable += (s, e) => mic_bufferedWaveProvider.AddSamples(e.Buffer, 0, e.BytesRecorded);
+            isAudioSendRunning = true;
+            try
+            {
+                waveInDevice.StartRecording();
+            }
+            catch (Exception e) when (e is DllNotFoundException || e is NAudio.MmException)
+            {
+                Console.WriteLine("Audio input device can't be opened: " + e.Message);
+            }
+
+            managed_sendBuf = new byte[AudioFormat.PACKET];
+            while (isAudioSendRunning)
+            {
+                if (mic_bufferedWaveProvider.BufferedBytes < AudioFormat.PACKET)
+                {
+                    Thread.Sleep(10);
+                    continue;
+                }
+                mic_bufferedWaveProvider.Read(managed_sendBuf, 0, AudioFormat.PACKET);
+                fixed (byte* p = managed_sendBuf)
+                {
+                    if (NativeMethods.send(audioSendSocket, p, AudioFormat.PACKET, 0) < 0)
+                        break;
+                }
+            }
         }
 
 
@@ -194,7 +731,7 @@ namespace IrisNetworkControllerMC
             NativeMethods.closesocket(audioSendSocket);
 
             if(isAudioSendRunning) {     
-                isAudioRecvRunning = false;
+                isAudioSendRunning = false;
                 waveInDevice.StopRecording();
             }
 
@@ -660,7 +1197,7 @@ namespace IrisNetworkControllerMC
             NativeMethods.closesocket(audioSendSocket);
      
             if(isAudioSendRunning) {     
-                isAudioRecvRunning = false;
+                isAudioSendRunning = false;
                 waveInDevice.StopRecording();
             }
             
@@ -711,6 +1248,7 @@ namespace IrisNetworkControllerMC
         }
 
         public void reqSetFocus(int inout, int ch) {
+            SendPacket(CSCMD.FOCUS, Ints(inout, ch));
         }
          /// <summary>
          /// When disposing is false, nothing is released. Sockets and unmanaged memory are freed

@@ -1,5 +1,9 @@
 using System;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Runtime.InteropServices;
 
 namespace IrisNetworkControllerMC
@@ -41,6 +45,190 @@ namespace IrisNetworkControllerMC
         public bool isRender;
         public unsafe sbyte* path;
         public unsafe _iobuf* downloadFile;
+        private readonly object downLock = new object();
+
+        /// <summary>
+        /// Makes the decoder, the renderer bound to the window hwnd and the speed cell at 1.
+        /// </summary>
+        public unsafe StreamMC(IntPtr hwnd)
+        {
+            decoder = (Decoder*)Module1.@new((uint)sizeof(Decoder));
+            Module1.InitializeDecoder(decoder);
+            ddraw = (DDraw*)Module1.@new((uint)sizeof(DDraw));
+            Module1.CreateDirectDraw((DDrawHelper*)ddraw);
+            ddraw->hwnd = hwnd;
+            Module1.SetDDraw(decoder, ddraw);
+            pbSpeed = (int*)Module1.@new(4);
+            *pbSpeed = 1;
+        }
+
+        /// <summary>
+        /// Connects to the channel's port, joins with the session, channel and mode, then shows
+        /// each FRAME (see FrameLayout) until StreamThreadKill or the DVR drops the link. Playback
+        /// frames are paced by their DVR times at pbSpeed; live frames show as they come.
+        /// </summary>
+        public unsafe void StreamThread()
+        {
+            isThreadRunning = true;
+            status = (int)SCSTAT.SCSTAT_WAIT;
+            strSocket = NativeMethods.socket(2, 1, 6);  // AF_INET, SOCK_STREAM, IPPROTO_TCP
+            byte[] join = new byte[sizeof(cs_pkt_header_t) + 12];
+            int sent = -1;
+            fixed (byte* p = join)
+            {
+                cs_pkt_header_t* header = (cs_pkt_header_t*)p;
+                header->id1 = header->id2 = header->id3 = header->id4 = header->id5 = header->id6 = 0xff;
+                header->iris1 = header->iris2 = 0x55;
+                header->field1 = (int)CSCMD.STREAM_JOIN;
+                header->field2 = ~header->field1;
+                header->length = 12;
+                int* body = (int*)(header + 1);
+                body[0] = sessionID;
+                body[1] = nCH;
+                body[2] = pbMode ? 1 : 0;
+                if (NativeMethods.connect(strSocket, NativeMethods.inet_addr(serverAddr), NativeMethods.htons((ushort)serverPort)) == 0)
+                    sent = NativeMethods.send(strSocket, p, join.Length, 0);
+            }
+            if (sent != join.Length)
+            {
+                status = (int)SCSTAT.SCSTAT_CONNFAIL;
+                NativeMethods.closesocket(strSocket);
+                isThreadRunning = false;
+                return;
+            }
+            status = (int)SCSTAT.SCSTAT_CONNSUCC;
+
+            Socket sock = NativeMethods.GetSocket(strSocket);
+            byte[] head = new byte[sizeof(cs_pkt_header_t)];
+            byte[] frame = new byte[1 << 16];
+            bool needKey = true;    // after a skipped frame, decoding resumes at a key frame
+            long baseMs = 0;
+            int baseSpeed = 0;
+            Stopwatch clock = new Stopwatch();
+            while (isThreadRunning)
+            {
+                // Polls so that StreamThreadKill is seen within a tenth of a second.
+                if (!sock.Poll(100000, SelectMode.SelectRead))
+                    continue;
+                if (!Receive(head, head.Length))
+                    break;
+                int length = BitConverter.ToInt32(head, 16);
+                if (length > frame.Length)
+                    frame = new byte[length];
+                if (!Receive(frame, length))
+                    break;
+                received_bit += (head.Length + length) * 8;
+                if (BitConverter.ToInt32(head, 8) != (int)CSCMD.FRAME)
+                    continue;
+
+                fixed (byte* p = frame)
+                {
+                    lock (downLock)
+                    {
+                        if (isDownLoad)
+                        {
+                            Module1.DecodeFrame(decoder, (sbyte*)p, length);
+                            DownFrame++;
+                        }
+                    }
+                    long ms = *(uint*)(p + FrameLayout.SEC_OFFSET) * 1000L + *(int*)(p + FrameLayout.MSEC_OFFSET);
+                    bool key = *(int*)(p + FrameLayout.KEY_OFFSET) != 0;
+                    if (pbMode)
+                    {
+                        // Waits until the frame's DVR time, counted from a base frame, has come at
+                        // pbSpeed; a new speed or a jump in time makes this frame the base.
+                        while (decoder->isRender && isThreadRunning)
+                        {
+                            // A paused playback holds its place and resumes from this frame.
+                            Thread.Sleep(50);
+                            baseSpeed = 0;
+                        }
+                        int speed = Math.Max(*pbSpeed, 1);
+                        long wait = (ms - baseMs) / speed - clock.ElapsedMilliseconds;
+                        if (speed != baseSpeed || ms < baseMs || wait > 2000)
+                        {
+                            baseMs = ms;
+                            baseSpeed = speed;
+                            clock.Restart();
+                        }
+                        else if (wait > 0)
+                            Thread.Sleep((int)wait);
+                    }
+                    if (decoder->isRender || (decoder->IFrameOnly && !key) || (needKey && !key))
+                    {
+                        needKey = true;
+                        decoder->droppedFrame++;
+                        continue;
+                    }
+                    if (Module1.DecodeVideo(decoder, p + FrameLayout.HEADER, length - FrameLayout.HEADER))
+                    {
+                        needKey = false;
+                        decoder->iframe++;
+                        decoder->uTimeStamp = ms / 1000;
+                        playing_sec = (uint)(ms / 1000);
+                        if (status == (int)SCSTAT.SCSTAT_CONNSUCC)
+                            status = (int)SCSTAT.SCSTAT_STREAMING;
+                    }
+                    else
+                        decoder->droppedFrame++;
+                }
+            }
+            if (isThreadRunning)
+            {
+                status = (int)SCSTAT.SCSTAT_CONNLOST;
+                isThreadRunning = false;
+            }
+            NativeMethods.closesocket(strSocket);
+        }
+
+        /// <summary>
+        /// Reads exactly size bytes; false when the DVR closed the link.
+        /// </summary>
+        private unsafe bool Receive(byte[] buffer, int size)
+        {
+            fixed (byte* p = buffer)
+            {
+                for (int got = 0, n; got < size; got += n)
+                {
+                    n = NativeMethods.recv(strSocket, p + got, size - got, 0);
+                    if (n <= 0)
+                        return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Opens the download file at filePath; from then on StreamThread appends each received
+        /// frame to it (Module1.DecodeFrame). setDownLoad(false, ...) is FinishDownload.
+        /// </summary>
+        public unsafe void setDownLoad(bool isDown, string filePath)
+        {
+            if (!isDown)
+            {
+                FinishDownload();
+                return;
+            }
+            lock (downLock)
+            {
+                decoder->file = NativeMethods.fopen(filePath, "wb");
+                Module1.SetDecoderFlag(decoder, true);
+                isDownLoad = true;
+            }
+        }
+
+        /// <summary>
+        /// Closes the download file.
+        /// </summary>
+        public unsafe void FinishDownload()
+        {
+            lock (downLock)
+            {
+                isDownLoad = false;
+                Module1.ReleaseDecoderFile(decoder);
+                decoder->file = null;
+            }
+        }
 
         /// <summary>
         /// The socket is closed before WSACleanup. Each native object is destroyed before its

@@ -1,0 +1,310 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IrisNetworkController;
+using IrisNetworkViewer;
+using Xunit;
+
+namespace IrisTests
+{
+    /// <summary>
+    /// The viewer's jobs through frmMain, against the DVR stand-in where a DVR is needed. The
+    /// current directory is a temp folder (EventDB and LogDB go there); DVR.db is beside the program.
+    /// </summary>
+    public class ViewerTests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        readonly string root = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N"));
+        readonly string oldDir = Environment.CurrentDirectory;
+        readonly List<string> boxes = new List<string>();
+        readonly Timer boxCloser = new Timer();
+        frmMain main;
+        StandIn standIn;
+
+        public ViewerTests()
+        {
+            // The code joins paths with backslashes; the test builds its paths the same way, so
+            // they match with or without MONO_IOMAP.
+            Directory.CreateDirectory(Path.Combine(root, "run"));
+            Environment.CurrentDirectory = Path.Combine(root, "run");
+            File.Delete(DbPath);
+
+            // Message boxes are modal: record their text and close them.
+            boxCloser.Interval = 100;
+            boxCloser.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().DeclaringType == typeof(MessageBox))
+                    {
+                        FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+                        boxes.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        f.Close();
+                    }
+                }
+            };
+            boxCloser.Start();
+        }
+
+        public void Dispose()
+        {
+            if (main != null && !main.IsDisposed)
+                main.Close();
+            boxCloser.Stop();
+            if (standIn != null)
+                standIn.Dispose();
+            Environment.CurrentDirectory = oldDir;
+            File.Delete(DbPath);
+            Directory.Delete(root, true);
+        }
+
+        static string DbPath
+        {
+            get { return Application.StartupPath + "\\DVR.db"; }
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, Any).Invoke(o, args);
+        }
+
+        TreeView Tree
+        {
+            get { return (TreeView)Field(main, "trvConnect"); }
+        }
+
+        void Open(params string[] db)
+        {
+            File.WriteAllLines(DbPath, db);
+            main = new frmMain();
+            main.Show();
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs act on the first open form of type T, from a timer, while the caller shows it modally.</summary>
+        static void OnOpen<T>(Action<T> act) where T : Form
+        {
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (f == null)
+                    return;
+                t.Stop();
+                act(f);
+            };
+            t.Start();
+        }
+
+        /// <summary>Opens the viewer with one DVR on the stand-in and connects it from the DVR menu.</summary>
+        DVR Connect(int channels, params string[] spans)
+        {
+            standIn = new StandIn(channels, "admin", "1234", spans);
+            Open("1[split]Site", "2[split]Front[split]k1[split]Front[split]127.0.0.1[split]" + standIn.BasePort + "[split]admin[split]1234");
+            TreeNode node = Tree.Nodes[0].Nodes[0].Nodes[0];
+            Tree.SelectedNode = node;
+            main.SelectedNode = node;
+            Call(main, "cmsDVR_Connect_Click", main, EventArgs.Empty);
+            DVR dvr = (DVR)node.Tag;
+            Assert.True(StandIn.Wait(() => dvr.GetConnectState() && dvr.GetOption().GetEventInfo().m_SETUP_EVTREC_FRAME != null, 10000), "connected");
+            return dvr;
+        }
+
+        [Fact]
+        public void DvrDbLoadsIntoTreeAndIsWrittenBackOnClose()
+        {
+            string[] db = { "1[split]Site", "2[split]Front door[split]k1[split]Front[split]127.0.0.1[split]9000[split]admin[split]1234", "1[split]Empty" };
+            Open(db);
+
+            TreeNode site = Tree.Nodes[0].Nodes[0];
+            Assert.Equal(new[] { "Site", "Empty" }, Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            DVR dvr = (DVR)site.Nodes[0].Tag;
+            Assert.Equal("Front door", site.Nodes[0].Text);
+            Assert.Equal(new object[] { "Front", "127.0.0.1", 9000, "admin", "1234", "k1" },
+                new object[] { dvr.GetDVRName(), dvr.GetDVRIP(), dvr.GetDVRPort(), dvr.GetDVRId(), dvr.GetDVRPw(), dvr.GetDVRUniqueKey() });
+            Assert.Same(dvr, main.GetDVRFromKey("k1"));
+
+            File.Delete(DbPath);
+            main.Close();
+            Assert.Equal(db, File.ReadAllLines(DbPath));
+        }
+
+        [Fact]
+        public void AddDvrRefusesEmptyFieldAndModifyRenamesInEventList()
+        {
+            Open("1[split]Site");
+            TreeNode site = Tree.Nodes[0].Nodes[0];
+            Tree.SelectedNode = site;
+            Action<frmAddDVR, string> fill = (f, pw) =>
+            {
+                ((TextBox)Field(f, "txtName")).Text = "Gate";
+                ((TextBox)Field(f, "txtAddress")).Text = "127.0.0.1";
+                ((TextBox)Field(f, "txtPort")).Text = "9000";
+                ((TextBox)Field(f, "txtId")).Text = "admin";
+                ((TextBox)Field(f, "txtPassword")).Text = pw;
+                Call(f, "btnOK_Click", f, EventArgs.Empty);
+                if (!f.IsDisposed)
+                    Call(f, "btnCancel_Click", f, EventArgs.Empty);
+            };
+
+            OnOpen<frmAddDVR>(f => fill(f, ""));
+            Call(main, "cmsGroup_AddDVR_Click", main, EventArgs.Empty);
+            Assert.Equal(new[] { "Type in all field" }, boxes);
+            Assert.Empty(site.Nodes);
+
+            OnOpen<frmAddDVR>(f => fill(f, "1234"));
+            Call(main, "cmsGroup_AddDVR_Click", main, EventArgs.Empty);
+            TreeNode node = site.Nodes.Cast<TreeNode>().Single();
+            DVR dvr = (DVR)node.Tag;
+            Assert.Equal("Gate", node.Text);
+            Assert.Same(dvr, main.GetDVRFromKey(dvr.GetDVRUniqueKey()));
+
+            Tree.SelectedNode = node;
+            OnOpen<frmAddDVR>(f =>
+            {
+                ((TextBox)Field(f, "txtName")).Text = "Back gate";
+                Call(f, "btnOK_Click", f, EventArgs.Empty);
+            });
+            Call(main, "cmsDVR_Modify_Click", main, EventArgs.Empty);
+            Assert.Equal("Back gate", node.Text);
+            Assert.Equal("Back gate", dvr.GetDVRName());
+            Assert.Contains("Back gate", ((ComboBox)Field(main.fel, "cmbSearchDVR")).Items.Cast<object>());
+        }
+
+        [Fact]
+        public void ConnectSetsNodeIconAndChannelCountWithEveryChannelOn()
+        {
+            DVR dvr = Connect(16);
+
+            Assert.Equal(3, Tree.SelectedNode.ImageIndex);
+            Assert.Equal(16, dvr.GetChannelCount());
+            Assert.All(dvr.GetAllLiveChannelState(), on => Assert.True(on));
+            Assert.All(dvr.GetAllPBChannelState(), on => Assert.True(on));
+            // Each channel icon shows its on image (tag 201 + 5(n-1)).
+            for (int n = 1; n <= 16; n++)
+                Assert.Equal(201 + 5 * (n - 1), (int)main.Controls.Find("picLiveChannel" + n, true)[0].Tag);
+        }
+
+        [Fact]
+        public void LivePlayFillsPanelsWithStreams()
+        {
+            DVR dvr = Connect(4);
+
+            Call(main, "btnLivePlay_Click", main, EventArgs.Empty);
+
+            Assert.True(StandIn.Wait(() => Enumerable.Range(0, 4).All(i => dvr.GetStreamControl(i).GetPlayingSec() > 0), 15000), "playing");
+            FlowLayoutPanel grid = (FlowLayoutPanel)Field(main, "flpStreamGroup");
+            for (int i = 0; i < 4; i++)
+            {
+                StreamControl sc = dvr.GetStreamControl(i);
+                Assert.Same(grid, sc.Parent.Parent);
+                Assert.Equal("CAM" + (i + 1), sc.GetCamID().TrimEnd('\0'));
+            }
+            Assert.Equal(4, Enumerable.Range(0, 4).Select(i => dvr.GetStreamControl(i).Parent).Distinct().Count());
+            Assert.Equal(4, Tree.SelectedNode.ImageIndex);
+        }
+
+        [Fact]
+        public void PlaybackListsHoursOfDayAndMinutesOfHour()
+        {
+            DVR dvr = Connect(4, "2013-08-08T06:00:00/2013-08-08T07:30:00");
+            ((TabControl)Field(main, "tabMain")).SelectedIndex = 2;
+            Assert.True(StandIn.Wait(() => dvr.GetPBConnectState(), 10000), "playback link");
+
+            DateTime day = new DateTime(2013, 8, 8);
+            MonthCalendar mc = (MonthCalendar)Field(main, "mc");
+            mc.SetDate(day);
+            Call(main, "mc_DateSelected", mc, new DateRangeEventArgs(day, day));
+            ListBox hours = (ListBox)Field(main, "lstHour");
+            Assert.True(StandIn.Wait(() => hours.Items.Count == 2, 5000), "hours");
+            Assert.Equal(new object[] { 6, 7 }, hours.Items.Cast<object>());
+
+            ListBox minutes = (ListBox)Field(main, "lstMinute");
+            hours.SelectedItem = 7;
+            Assert.True(StandIn.Wait(() => minutes.Items.Count > 0, 5000), "minutes");
+            Assert.Equal(Enumerable.Range(0, 30).Cast<object>(), minutes.Items.Cast<object>());
+        }
+
+        [Fact]
+        public void OptionsWindowReadsSettingsAndUpdateSendsPage()
+        {
+            DVR dvr = Connect(4);
+            Call(main, "btnLivePlay_Click", main, EventArgs.Empty);
+
+            string read = null;
+            OnOpen<frmOption>(f =>
+            {
+                ((TabControl)Field(f, "RemoteConfigTab")).SelectedIndex = 2;
+                TextBox id = (TextBox)Field(f, "CameraID");
+                read = id.Text.TrimEnd('\0');
+                id.Text = "GATE";
+                Call(f, "Update_Click", f, EventArgs.Empty);
+                f.Close();
+            });
+            Call(main, "btnSetting_Click", main, EventArgs.Empty);
+            Assert.Equal("CAM1", read);
+            Assert.Contains("Success!", boxes);
+
+            // Read back from the DVR: it now holds the new camera id.
+            dvr.GetCommandControl().SendReqRemoteOption();
+            Func<string> cam1 = () => new string(Enumerable.Range(0, 4).Select(j => (char)dvr.GetOption().GetCameraInfo().m_SETUP_CAMID[0, j]).ToArray());
+            Assert.True(StandIn.Wait(() => cam1() == "GATE", 5000), "camera id written");
+        }
+
+        [Fact]
+        public void MotionEventAddsRowToEventListAndEventDB()
+        {
+            Connect(4);
+            ListView rows = (ListView)Field(main.fel, "lstSearchResult");
+
+            standIn.Type("motion 2");
+
+            Assert.True(StandIn.Wait(() => rows.Items.Count == 1, 5000), "event row");
+            Assert.Equal("Front", rows.Items[0].SubItems[1].Text);
+            Assert.Equal("True", rows.Items[0].SubItems[2].Text);
+            Assert.Equal("Front ch: 2 Motion detected!", ((Label)Field(main, "lblEvent")).Text);
+            string file = Environment.CurrentDirectory + @"\EventDB\" + DateTime.Now.ToString("yyyy-MM-dd") + @"\EventLog.db";
+            string[] line = File.ReadAllLines(file).Single().Split('\t');
+            Assert.Equal(new[] { "k1", "Front", "True", "False" }, new[] { line[1], line[3], line[4], line[5] });
+        }
+
+        [Fact]
+        public void EventListFiltersByDvrAndDate()
+        {
+            DateTime day1 = new DateTime(2013, 8, 8), day2 = day1.AddDays(1);
+            Action<DateTime, string[]> write = (day, names) =>
+            {
+                string dir = Environment.CurrentDirectory + @"\EventDB\" + day.ToString("yyyy-MM-dd");
+                Directory.CreateDirectory(dir);
+                File.WriteAllLines(dir + @"\EventLog.db", names.Select(n => day.AddHours(6) + "\tk" + n + "\t130808 06:00:00\t" + n + "\tTrue\tFalse\tFalse\tFalse\t30"));
+            };
+            write(day1, new[] { "A", "B" });
+            write(day2, new[] { "A" });
+            Open("1[split]Site", "2[split]A[split]kA[split]A[split]127.0.0.1[split]9000[split]admin[split]1234",
+                "2[split]B[split]kB[split]B[split]127.0.0.1[split]9100[split]admin[split]1234");
+            frmEventList fel = main.fel;
+            ListView rows = (ListView)Field(fel, "lstSearchResult");
+            Func<string[]> names = () => rows.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text).ToArray();
+
+            ((DateTimePicker)Field(fel, "dateSearchEnd")).Value = day2;
+            ((DateTimePicker)Field(fel, "dateSearchStart")).Value = day1;
+            Assert.Equal(new[] { "A", "B", "A" }, names());
+
+            ((ComboBox)Field(fel, "cmbSearchDVR")).SelectedItem = "B";
+            Assert.Equal(new[] { "B" }, names());
+
+            ((DateTimePicker)Field(fel, "dateSearchStart")).Value = day2;
+            Assert.Equal(new[] { "A" }, names());
+        }
+    }
+}
