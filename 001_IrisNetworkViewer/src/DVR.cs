@@ -892,7 +892,7 @@ namespace IrisNetworkViewer
 
             // The stored frame setting is an index into frameRate, so a setting of 2 records at 10
             // frames per second.
-            MainForm.AddEventLog(this, regDt, m_Name, true, false, false, false, frameRate[opt.GetEventInfo().m_SETUP_EVTREC_FRAME[ch - 1]], regDt.ToString("yyMMdd hh:mm:ss"), unisqueKey);
+            MainForm.AddEventLog(this, regDt, m_Name, true, false, false, false, frameRate[opt.GetEventInfo().m_SETUP_EVTREC_FRAME[ch - 1]], regDt.ToString("yyMMdd HH:mm:ss"), unisqueKey);
 
             // The reported channel is reset to -1 on every path, including rejected channels.
             CmdControl.setMotioned_Ch(-1);
@@ -945,7 +945,7 @@ namespace IrisNetworkViewer
                 regDt = dt.AddSeconds(streamControl[ch - 1].control.GetPlayingSec());
             }
 
-            MainForm.AddEventLog(this, regDt, m_Name, false, false, false, true, frameRate[opt.GetEventInfo().m_SETUP_EVTREC_FRAME[ch - 1]], regDt.ToString("yyMMdd hh:mm:ss"), unisqueKey);
+            MainForm.AddEventLog(this, regDt, m_Name, false, false, false, true, frameRate[opt.GetEventInfo().m_SETUP_EVTREC_FRAME[ch - 1]], regDt.ToString("yyMMdd HH:mm:ss"), unisqueKey);
             MainForm.SetEventText(m_Name + " ch: " + ch + " Alarm detected!!");
 
             CmdControl.setAlarmed_Ch(-1);

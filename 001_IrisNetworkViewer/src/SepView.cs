@@ -38,6 +38,8 @@ namespace IrisNetworkViewer
 
             parent = (DVR)sender;
             sct = (DVR.StreamControlTag)scontrol.Tag;
+            // The speed buttons are for playback; a click on the stream hides them.
+            btnFast.Visible = btnSlow.Visible = sct.isPB;
 
             // A lost or failed stream closes the window, which runs the FormClosing cleanup.
             scontrol.ConnectionLost += new System.EventHandler(scontrol_ConnectionLost);

@@ -260,7 +260,7 @@ namespace IrisNetworkViewer {
             }
             // ParseExact throws FormatException unless the PB code text matches this exact
             // pattern.
-            dt = DateTime.ParseExact((string)lvEvent.SubItems[7].Text, "yyMMdd hh:mm:ss", null);
+            dt = DateTime.ParseExact((string)lvEvent.SubItems[7].Text, "yyMMdd HH:mm:ss", null);
             // Without a playback connection, connect now and let a one-second timer start playback
             // once it is ready. With one, start at once.
             if (!dvr.GetPBConnectState()) {

@@ -328,9 +328,10 @@ namespace IrisNetworkViewer
             {
                 SetPanelSize(i, newWidth, newHeight);
 
-                // Unlike btnCell_Click, lstPanel may still hold empty panels here, so Tag and sc
-                // are checked.
+                // Unlike btnCell_Click, lstPanel may still hold empty panels here: they go back
+                // on the grid too, and Tag and sc are checked.
                 if (i >= lstPanel.Count) continue;
+                flpStreamGroup.Controls.Add(lstPanel[i]);
                 if (lstPanel[i].Tag == null) continue;
 
                 StreamControl sc = ((PanelInfo)lstPanel[i].Tag).sc;
@@ -340,8 +341,6 @@ namespace IrisNetworkViewer
                 DVR.StreamControlTag tag = (DVR.StreamControlTag)sc.Tag;
 
                 int pnl_idx = tag.pnlIdx;
-
-                flpStreamGroup.Controls.Add(lstPanel[i]);
 
                 pnlIsUse[pnl_idx] = true;
                 pnlIsUseStream[pnl_idx] = true;
@@ -1221,7 +1220,7 @@ namespace IrisNetworkViewer
                         return;
                     }
                 }
-                trvConnect.Nodes.Remove(Node);
+                Node.Remove();
             }
         }
 
@@ -1240,7 +1239,7 @@ namespace IrisNetworkViewer
             this.dicDVR.Remove(dvr.GetDVRUniqueKey());
 
             fel.DelDVRList(dvr.GetDVRName());
-            trvConnect.Nodes.Remove(Node);
+            Node.Remove();
         }
         
         private void btnCapture_Click(object sender, EventArgs e)

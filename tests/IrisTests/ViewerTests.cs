@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -43,7 +44,8 @@ namespace IrisTests
                     {
                         FieldInfo text = f.GetType().GetField("msgbox_text", Any);
                         boxes.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                        f.Close();
+                        // Closes it, answering Yes where it asks.
+                        f.DialogResult = DialogResult.Yes;
                     }
                 }
             };
@@ -52,6 +54,8 @@ namespace IrisTests
 
         public void Dispose()
         {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
+                f.Close();
             if (main != null && !main.IsDisposed)
                 main.Close();
             boxCloser.Stop();
@@ -118,6 +122,30 @@ namespace IrisTests
             DVR dvr = (DVR)node.Tag;
             Assert.True(StandIn.Wait(() => dvr.GetConnectState() && dvr.GetOption().GetEventInfo().m_SETUP_EVTREC_FRAME != null, 10000), "connected");
             return dvr;
+        }
+
+        /// <summary>Connects and plays every channel live, until each shows a picture.</summary>
+        DVR Play(int channels)
+        {
+            DVR dvr = Connect(channels);
+            Call(main, "btnLivePlay_Click", main, EventArgs.Empty);
+            Assert.True(StandIn.Wait(() => Enumerable.Range(0, channels).All(i => dvr.GetStreamControl(i).GetPlayingSec() > 0), 15000), "playing");
+            return dvr;
+        }
+
+        static bool PlaysOn(StreamControl sc)
+        {
+            uint sec = sc.GetPlayingSec();
+            return StandIn.Wait(() => sc.GetPlayingSec() > sec, 3000);
+        }
+
+        /// <summary>Holds Ctrl down or lets it go, as Mono's X11 keyboard state that Control.ModifierKeys reads.</summary>
+        static void Ctrl(bool down)
+        {
+            Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object keyboard = x11.GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] keys = (byte[])Field(keyboard, "key_state_table");
+            keys[(int)Keys.ControlKey] = (byte)(down ? 0x80 : 0);
         }
 
         [Fact]
@@ -305,6 +333,170 @@ namespace IrisTests
 
             ((DateTimePicker)Field(fel, "dateSearchStart")).Value = day2;
             Assert.Equal(new[] { "A" }, names());
+        }
+
+        [Fact]
+        public void NewGroupAndRemovalsRefusedWhileItsDvrIsConnected()
+        {
+            Connect(1);
+            TreeNode site = Tree.Nodes[0].Nodes[0], node = site.Nodes[0];
+            Func<string[]> groups = () => Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+            ComboBox dvrs = (ComboBox)Field(main.fel, "cmbSearchDVR");
+
+            OnOpen<frmNewGroup>(f =>
+            {
+                ((TextBox)Field(f, "txtGroupName")).Text = "Yard";
+                Call(f, "btnOK_Click", f, EventArgs.Empty);
+            });
+            Call(main, "cmsRoot_NewGroup_Click", main, EventArgs.Empty);
+            Assert.Equal(new[] { "Site", "Yard" }, groups());
+
+            Tree.SelectedNode = node;
+            Call(main, "cmsDVR_Delete_Click", main, EventArgs.Empty);
+            Tree.SelectedNode = site;
+            Call(main, "cmsGroup_DelGroup_Click", main, EventArgs.Empty);
+            Assert.Equal(new[] { "DVR connected to the node can not be removed.",
+                "This will remove selected group and ALL of its childs. Are You sure?",
+                "Group in which you are connecting to the DVR can not be removed." }, boxes);
+            Assert.Same(site, node.Parent);
+            Assert.Equal(new[] { "Site", "Yard" }, groups());
+
+            Tree.SelectedNode = node;
+            Call(main, "cmsDVR_Disconnect_Click", main, EventArgs.Empty);
+            Call(main, "cmsDVR_Delete_Click", main, EventArgs.Empty);
+            Assert.Empty(site.Nodes);
+            Assert.Throws<KeyNotFoundException>(() => main.GetDVRFromKey("k1"));
+            Assert.DoesNotContain("Front", dvrs.Items.Cast<object>());
+            Tree.SelectedNode = site;
+            Call(main, "cmsGroup_DelGroup_Click", main, EventArgs.Empty);
+            Assert.Equal(new[] { "Yard" }, groups());
+        }
+
+        [Fact]
+        public void CellSettingAspectAndSidePaneSizeTheGrid()
+        {
+            Open("1[split]Site");
+            FlowLayoutPanel grid = (FlowLayoutPanel)Field(main, "flpStreamGroup");
+            Action<double> cells = rate =>
+            {
+                int w = (grid.Width - 20) / 3;
+                Assert.Equal(Enumerable.Repeat(new Size(w, (int)(w * rate)), 6), grid.Controls.Cast<Control>().Select(c => c.Size));
+            };
+
+            OnOpen<frmCellSetting>(f =>
+            {
+                ((NumericUpDown)Field(f, "nudX")).Value = 3;
+                ((NumericUpDown)Field(f, "nudY")).Value = 2;
+                Call(f, "btnOK_Click", f, EventArgs.Empty);
+            });
+            Call(main, "btnCell_Click", main, EventArgs.Empty);
+            cells(0.75);
+
+            // Expand hides the side pane: the grid widens and its cells with it; reduce brings it back.
+            int narrow = grid.Width;
+            Call(main, "button1_Click", main, EventArgs.Empty);
+            Assert.InRange(grid.Width, narrow + 200, int.MaxValue);
+            cells(0.75);
+            Call(main, "button1_Click", main, EventArgs.Empty);
+            Assert.Equal(narrow, grid.Width);
+
+            Call(main, "btnStreamRate_Click", main, EventArgs.Empty);
+            cells(0.5625);
+        }
+
+        [Fact]
+        public void DoubleClickedStreamGetsItsOwnWindowAndClosingReturnsIt()
+        {
+            StreamControl sc = Play(1).GetStreamControl(0);
+            Control panel = sc.Parent;
+
+            Call(sc, "OnDoubleClick", EventArgs.Empty);
+            SepView view = Application.OpenForms.OfType<SepView>().Single();
+            Assert.Same(view, sc.Parent);
+            Assert.True(PlaysOn(sc), "plays in its window");
+
+            view.Close();
+            Assert.Same(panel, sc.Parent);
+            Assert.True(PlaysOn(sc), "plays on in its panel");
+        }
+
+        [Fact]
+        public void CtrlClicksBuildSequenceThatMaximizesAndGoesBack()
+        {
+            DVR dvr = Play(4);
+            StreamControl[] sc = Enumerable.Range(0, 4).Select(dvr.GetStreamControl).ToArray();
+            Control[] panels = sc.Select(s => s.Parent).ToArray();
+            ContextMenuStrip menu = sc[0].ContextMenuStrip;
+
+            Ctrl(true);
+            Call(sc[2], "OnClick", EventArgs.Empty);
+            Call(sc[0], "OnClick", EventArgs.Empty);
+            Ctrl(false);
+            Assert.Equal(new[] { sc[2], sc[0] }, DVR.lstSeqStream);
+
+            Call(menu, "OnItemClicked", new ToolStripItemClickedEventArgs(menu.Items[0]));  // Maximize
+            frmMaximum max = Application.OpenForms.OfType<frmMaximum>().Single();
+            Assert.Equal(new[] { max, panels[1], max, panels[3] }, sc.Select(s => s.Parent));
+
+            ContextMenuStrip back = sc[0].ContextMenuStrip;
+            Call(back, "OnItemClicked", new ToolStripItemClickedEventArgs(back.Items[0]));  // Back
+            Assert.True(max.IsDisposed);
+            Assert.Equal(panels, sc.Select(s => s.Parent));
+            Assert.All(sc, s => Assert.Same(menu, s.ContextMenuStrip));
+            Assert.All(sc, s => Assert.False(s.GetSeqState()));
+            Assert.Empty(DVR.lstSeqStream);
+        }
+
+        [Fact]
+        public void EMapShowsTheDvrsLiveStreamsAndClosingReturnsThem()
+        {
+            DVR dvr = Play(2);
+            StreamControl[] sc = { dvr.GetStreamControl(0), dvr.GetStreamControl(1) };
+            Control[] panels = sc.Select(s => s.Parent).ToArray();
+
+            Call(main, "cmsDVR_EMap_Click", main, EventArgs.Empty);
+            frmEMap map = Application.OpenForms.OfType<frmEMap>().Single();
+            Assert.Equal("E-Map: Front", map.Text);
+            Assert.All(sc, s => Assert.Same(map, s.Parent));
+
+            map.Close();
+            Assert.Equal(panels, sc.Select(s => s.Parent));
+            Assert.True(PlaysOn(sc[1]), "plays on in its panel");
+        }
+
+        [Fact]
+        public void CaptureShowsTheSelectedStreamsPicture()
+        {
+            StreamControl sc = Play(1).GetStreamControl(0);
+
+            // Nothing selected: nothing to capture.
+            Call(main, "btnCapture_Click", main, EventArgs.Empty);
+            Assert.Empty(Application.OpenForms.OfType<frmCapture>());
+
+            Call(sc, "OnClick", EventArgs.Empty);
+            Call(main, "btnCapture_Click", main, EventArgs.Empty);
+            frmCapture capture = Application.OpenForms.OfType<frmCapture>().Single();
+            Bitmap still = (Bitmap)((PictureBox)Field(capture, "picCapture")).Image;
+            Assert.Equal(352, still.Width);
+            Assert.True(Enumerable.Range(0, still.Width / 8).Any(x => still.GetPixel(x * 8, still.Height / 2) != still.GetPixel(0, 0)), "not blank");
+            Assert.StartsWith("Front  CAM1  ", ((Label)Field(capture, "lblInfo")).Text);
+        }
+
+        [Fact]
+        public void RemoteSearchPlaysFourChannelsAtItsSetTime()
+        {
+            standIn = new StandIn(4, "admin", "1234", "2013-08-08T06:00:00/2013-08-08T06:10:00");
+            RemoteSearch search = new RemoteSearch("127.0.0.1", standIn.BasePort, "admin", "1234");
+            search.Show();
+            ComboBox channels = (ComboBox)Field(search, "cmbCH");
+            Assert.True(StandIn.Wait(() => channels.Items.Count == 4, 10000), "logged in");
+
+            Call(search, "btnPlay_Click", search, EventArgs.Empty);
+            StreamControl[] sc = Enumerable.Range(1, 4).Select(i => (StreamControl)Field(search, "streamControl" + i)).ToArray();
+            uint at = (uint)(new DateTime(2013, 8, 8, 6, 0, 0) - new DateTime(1970, 1, 1)).TotalSeconds;
+            Assert.True(StandIn.Wait(() => sc.All(s => s.GetPlayingSec() > 0), 15000), "playing");
+            Assert.All(sc, s => Assert.InRange(s.GetPlayingSec(), at, at + 3));
+            search.Close();
         }
     }
 }
