@@ -100,19 +100,6 @@ namespace IrisNetworkControllerMC
             }
         }
 
-        internal static int bind(uint s, uint addr, ushort port)
-        {
-            try
-            {
-                GetSocket(s).Bind(EndPoint(addr, port));
-                return 0;
-            }
-            catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is NullReferenceException)
-            {
-                return SOCKET_ERROR;
-            }
-        }
-
         internal static unsafe int send(uint s, byte* buf, int len, int flags)
         {
             try
@@ -146,34 +133,21 @@ namespace IrisNetworkControllerMC
             }
         }
 
-        internal static unsafe int sendto(uint s, byte* buf, int len, int flags, uint addr, ushort port)
+        /// <summary>
+        /// Reads exactly size bytes; false when the peer closed or the socket failed.
+        /// </summary>
+        internal static unsafe bool Receive(uint s, byte[] buffer, int size)
         {
-            try
+            fixed (byte* p = buffer)
             {
-                byte[] data = new byte[len];
-                Marshal.Copy((IntPtr)buf, data, 0, len);
-                return GetSocket(s).SendTo(data, 0, len, (SocketFlags)flags, EndPoint(addr, port));
+                for (int got = 0, n; got < size; got += n)
+                {
+                    n = recv(s, p + got, size - got, 0);
+                    if (n <= 0)
+                        return false;
+                }
             }
-            catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is NullReferenceException)
-            {
-                return SOCKET_ERROR;
-            }
-        }
-
-        internal static unsafe int recvfrom(uint s, byte* buf, int len, int flags)
-        {
-            try
-            {
-                byte[] data = new byte[len];
-                EndPoint from = new IPEndPoint(IPAddress.Any, 0);
-                int n = GetSocket(s).ReceiveFrom(data, 0, len, (SocketFlags)flags, ref from);
-                Marshal.Copy(data, 0, (IntPtr)buf, n);
-                return n;
-            }
-            catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is NullReferenceException)
-            {
-                return SOCKET_ERROR;
-            }
+            return true;
         }
 
         [DllImport("msvcrt.dll", CharSet = CharSet.Ansi)]

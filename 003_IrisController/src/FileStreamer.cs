@@ -37,9 +37,6 @@ namespace IrisFileController
 
         private unsafe Decoder* decoder;
         private unsafe DDraw* ddraw;
-        // Kept as FilePlayer hands them in; playing one channel needs neither.
-        private int TotalChannelCount;
-        private int ChannelCount;
 
         private Queue<FileInfo> playQueue;
         private FileInfo playFile;
@@ -59,9 +56,9 @@ namespace IrisFileController
         private uint playingSec;
         private DateTime playingTime;
 
+        // FilePlayer hands in its channel counts; playing one channel needs neither.
         public unsafe FileStreamer(int TotalChannelCount)
         {
-            this.TotalChannelCount = TotalChannelCount;
             BackColor = Color.Black;
 
             decoder = (Decoder*)Module1.@new((uint)sizeof(Decoder));
@@ -89,7 +86,6 @@ namespace IrisFileController
 
         public void SetChannelCount(int count)
         {
-            ChannelCount = count;
         }
 
         public int EndSec

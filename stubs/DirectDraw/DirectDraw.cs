@@ -8,10 +8,6 @@ using System.Windows.Forms;
 
 public struct _GUID
 {
-    public uint Data1;
-    public ushort Data2;
-    public ushort Data3;
-    public unsafe fixed byte Data4[8];
 }
 
 public struct IUnknown

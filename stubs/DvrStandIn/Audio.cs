@@ -27,9 +27,7 @@ namespace DvrStandIn
         public void Start()
         {
             running = true;
-            thread = new Thread(Run);
-            thread.IsBackground = true;
-            thread.Start();
+            thread = Dvr.Run(Run);
             Console.WriteLine("audio channel " + channel + " to " + to);
         }
 
@@ -80,7 +78,7 @@ namespace DvrStandIn
         {
             Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             s.Bind(new IPEndPoint(IPAddress.Any, dvr.BasePort + 17));
-            Thread t = new Thread(() =>
+            Dvr.Run(() =>
             {
                 byte[] buf = new byte[65536];
                 while (true)
@@ -90,9 +88,7 @@ namespace DvrStandIn
                         Interlocked.Add(ref received, n);
                 }
             });
-            t.IsBackground = true;
-            t.Start();
-            Thread report = new Thread(() =>
+            Dvr.Run(() =>
             {
                 while (true)
                 {
@@ -101,8 +97,6 @@ namespace DvrStandIn
                         Console.WriteLine("talk audio: " + Interlocked.Read(ref received) + " bytes");
                 }
             });
-            report.IsBackground = true;
-            report.Start();
         }
 
         public void Listening(bool on)

@@ -13,8 +13,6 @@ namespace DvrStandIn
 {
     public class CommandLink
     {
-        const int HEADER = 20;  // cs_pkt_header_t
-
         readonly Dvr dvr;
         readonly TalkReceiver talk;
         /// <summary>The settings groups OPT_SYS..OPT_SUB, as their bodies (OptionLayout).</summary>
@@ -57,7 +55,7 @@ namespace DvrStandIn
                     if (c.Session == session)
                         Send(c, cmd, body);
             };
-            Run(() =>
+            Dvr.Run(() =>
             {
                 while (true)
                 {
@@ -65,7 +63,7 @@ namespace DvrStandIn
                     c.Socket = listener.AcceptSocket();
                     lock (clients)
                         clients.Add(c);
-                    Run(() => Serve(c));
+                    Dvr.Run(() => Serve(c));
                 }
             });
         }
@@ -83,13 +81,6 @@ namespace DvrStandIn
             Console.WriteLine(cmd + " channel " + (channel + 1) + " sent to " + n + " session(s)");
         }
 
-        static void Run(ThreadStart body)
-        {
-            Thread t = new Thread(body);
-            t.IsBackground = true;
-            t.Start();
-        }
-
         List<Client> Clients()
         {
             lock (clients)
@@ -105,14 +96,7 @@ namespace DvrStandIn
 
         static void Send(Client c, int cmd, byte[] body)
         {
-            byte[] packet = new byte[HEADER + body.Length];
-            for (int i = 0; i < 6; i++)
-                packet[i] = 0xff;
-            packet[6] = packet[7] = 0x55;
-            BitConverter.GetBytes(cmd).CopyTo(packet, 8);
-            BitConverter.GetBytes(~cmd).CopyTo(packet, 12);
-            BitConverter.GetBytes(body.Length).CopyTo(packet, 16);
-            body.CopyTo(packet, HEADER);
+            byte[] packet = Dvr.Packet(cmd, body);
             try
             {
                 lock (c)
@@ -123,28 +107,15 @@ namespace DvrStandIn
             }
         }
 
-        static bool Receive(Socket s, byte[] buf)
-        {
-            int got = 0;
-            while (got < buf.Length)
-            {
-                int n = s.Receive(buf, got, buf.Length - got, SocketFlags.None);
-                if (n <= 0)
-                    return false;
-                got += n;
-            }
-            return true;
-        }
-
         void Serve(Client c)
         {
-            byte[] head = new byte[HEADER];
+            byte[] head = new byte[Dvr.HEADER];
             try
             {
-                while (Receive(c.Socket, head))
+                while (Dvr.Receive(c.Socket, head))
                 {
                     byte[] body = new byte[BitConverter.ToInt32(head, 16)];
-                    if (!Receive(c.Socket, body))
+                    if (!Dvr.Receive(c.Socket, body))
                         break;
                     Handle(c, BitConverter.ToInt32(head, 8), body);
                 }

@@ -15,7 +15,6 @@ namespace DvrStandIn
     public class VideoServer
     {
         const int FPS = 15;
-        const int HEADER = 20;  // cs_pkt_header_t
 
         readonly Dvr dvr;
         /// <summary>Live viewers by channel; a channel's encoder starts with its first viewer.</summary>
@@ -40,46 +39,28 @@ namespace DvrStandIn
                 TcpListener listener = new TcpListener(IPAddress.Any, dvr.BasePort + ch);
                 listener.Start();
                 int channel = ch;
-                Run(() =>
+                Dvr.Run(() =>
                 {
                     while (true)
                     {
                         Socket s = listener.AcceptSocket();
-                        Run(() => Serve(s, channel));
+                        Dvr.Run(() => Serve(s, channel));
                     }
                 });
             }
         }
 
-        static void Run(ThreadStart body)
-        {
-            Thread t = new Thread(body);
-            t.IsBackground = true;
-            t.Start();
-        }
-
         /// <summary>Reads STREAM_JOIN (session id, channel, playback) and serves the channel of this port.</summary>
         void Serve(Socket s, int ch)
         {
-            byte[] join = new byte[HEADER + 12];
-            int got = 0;
-            while (got < join.Length)
-            {
-                int n = s.Receive(join, got, join.Length - got, SocketFlags.None);
-                if (n <= 0)
-                {
-                    s.Close();
-                    return;
-                }
-                got += n;
-            }
-            if (BitConverter.ToInt32(join, 8) != (int)CSCMD.STREAM_JOIN)
+            byte[] join = new byte[Dvr.HEADER + 12];
+            if (!Dvr.Receive(s, join) || BitConverter.ToInt32(join, 8) != (int)CSCMD.STREAM_JOIN)
             {
                 s.Close();
                 return;
             }
-            int session = BitConverter.ToInt32(join, HEADER);
-            bool playback = BitConverter.ToInt32(join, HEADER + 8) != 0;
+            int session = BitConverter.ToInt32(join, Dvr.HEADER);
+            bool playback = BitConverter.ToInt32(join, Dvr.HEADER + 8) != 0;
             Console.WriteLine("stream {0} joined, session {1}, {2}", ch, session, playback ? "playback" : "live");
             if (playback)
                 Playback(s, ch, session);
@@ -101,7 +82,7 @@ namespace DvrStandIn
                 if (!live.ContainsKey(ch))
                 {
                     live[ch] = new List<Viewer>();
-                    Run(() => Encode(ch, "CH " + ch, 0, (au, key, i) => SendLive(ch, au, key)));
+                    Dvr.Run(() => Encode(ch, "CH " + ch, 0, (au, key, i) => SendLive(ch, au, key)));
                 }
                 live[ch].Add(new Viewer { Socket = s, Session = session });
             }
@@ -155,12 +136,10 @@ namespace DvrStandIn
                     continue;
                 }
                 served = asked;
-                DateTime end = DateTime.MinValue;
+                DateTime end = asked.Key;   // PB_START stores only recorded times
                 foreach (KeyValuePair<DateTime, DateTime> span in dvr.Spans)
                     if (asked.Key >= span.Key && asked.Key < span.Value)
                         end = span.Value;
-                if (end == DateTime.MinValue)
-                    continue;   // nothing recorded then: the command link answers PB_FAIL
                 double seconds = (end - asked.Key).TotalSeconds;
                 Console.WriteLine("stream {0} plays back {1} for {2} s", ch, asked.Key, seconds);
                 Stopwatch clock = Stopwatch.StartNew();
@@ -203,18 +182,12 @@ namespace DvrStandIn
         static byte[] Packet(DateTime time, bool key, byte[] au)
         {
             TimeSpan t = time - new DateTime(1970, 1, 1);   // the DVR's local clock
-            byte[] p = new byte[HEADER + FrameLayout.HEADER + au.Length];
-            for (int i = 0; i < 6; i++)
-                p[i] = 0xff;
-            p[6] = p[7] = 0x55;
-            BitConverter.GetBytes((int)CSCMD.FRAME).CopyTo(p, 8);
-            BitConverter.GetBytes(~(int)CSCMD.FRAME).CopyTo(p, 12);
-            BitConverter.GetBytes(FrameLayout.HEADER + au.Length).CopyTo(p, 16);
-            BitConverter.GetBytes((uint)t.TotalSeconds).CopyTo(p, HEADER + FrameLayout.SEC_OFFSET);
-            BitConverter.GetBytes(t.Milliseconds).CopyTo(p, HEADER + FrameLayout.MSEC_OFFSET);
-            BitConverter.GetBytes(key ? 1 : 0).CopyTo(p, HEADER + FrameLayout.KEY_OFFSET);
-            au.CopyTo(p, HEADER + FrameLayout.HEADER);
-            return p;
+            byte[] body = new byte[FrameLayout.HEADER + au.Length];
+            BitConverter.GetBytes((uint)t.TotalSeconds).CopyTo(body, FrameLayout.SEC_OFFSET);
+            BitConverter.GetBytes(t.Milliseconds).CopyTo(body, FrameLayout.MSEC_OFFSET);
+            BitConverter.GetBytes(key ? 1 : 0).CopyTo(body, FrameLayout.KEY_OFFSET);
+            au.CopyTo(body, FrameLayout.HEADER);
+            return Dvr.Packet((int)CSCMD.FRAME, body);
         }
 
         /// <summary>

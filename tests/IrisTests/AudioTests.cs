@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Text.RegularExpressions;
 using IrisNetworkController;
 using IrisNetworkControllerMC;
@@ -15,8 +14,8 @@ namespace IrisTests
     {
         static int Buffered(CommandControl c)
         {
-            object mc = typeof(CommandControl).GetField("commandMC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
-            BufferedWaveProvider buffer = (BufferedWaveProvider)typeof(CommandMC).GetField("bufferedWaveProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mc);
+            object mc = ViewerTests.Field(c, "commandMC");
+            BufferedWaveProvider buffer = (BufferedWaveProvider)ViewerTests.Field(mc, "bufferedWaveProvider");
             return buffer == null ? 0 : buffer.BufferedBytes;
         }
 

@@ -4,11 +4,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using IrisController;
 using IrisFileController;
-using IrisNetworkController;
 using IrisNetworkControllerMC;
 using Xunit;
 
@@ -42,7 +40,7 @@ namespace IrisTests
             Decoder* decoder = (Decoder*)Module1.@new((uint)sizeof(Decoder));
             Module1.InitializeDecoder(decoder);
             decoder->file = NativeMethods.fopen(path, "wb");
-            uint sec = (uint)(start.ToUniversalTime() - Epoch).TotalSeconds;
+            uint sec = Sec(start);
             int frame = 0, unit = 0;
             bool key = false, slice = false;
             // Each frame is one slice NAL unit with the parameter sets before it.
@@ -83,31 +81,8 @@ namespace IrisTests
         {
             string path = Path.GetTempFileName();
             using (StandIn dvr = new StandIn(1, "admin", "1234"))
-            using (Form form = new Form())
-            {
-                CommandControl command = new CommandControl();
-                StreamControl stream = new StreamControl();
-                form.Controls.Add(command);
-                form.Controls.Add(stream);
-                form.Show();
-                bool logged = false, streaming = false;
-                command.InitializeMe();
-                command.SetServer("127.0.0.1", dvr.BasePort + 17);
-                command.ConnectionEstablished += (s, e) => command.SendReqLogin("admin", "1234");
-                command.LoginSuccess += (s, e) => logged = true;
-                command.StartThread();
-                Assert.True(StandIn.Wait(() => logged, 10000), "login");
-                stream.StreamingEstablished += (s, e) => streaming = true;
-                stream.InitializeMe(false, command.getSessionID());
-                stream.SetServer("127.0.0.1", dvr.BasePort + 1, 1);
-                stream.StartThread();
-                Assert.True(StandIn.Wait(() => streaming, 10000), "streaming");
-                stream.DownloadSwitch(true, path);
-                StandIn.Wait(() => false, 2000);
-                stream.DownloadSwitch(false, "");
-                stream.StopThread();
-                command.StopThread();
-            }
+            using (StreamTests.Viewer v = new StreamTests.Viewer(dvr, 1, false, DateTime.MinValue))
+                v.Download(path);
             return path;
         }
 
@@ -195,7 +170,7 @@ namespace IrisTests
 
                 // Half the bar is half the file's time: 4.95 s, shown from the frame at 5 s.
                 ((TrackBar)Find(fp, "tb")).Value = 450;
-                typeof(FilePlayer).GetMethod("tb_Scroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fp, new object[] { null, EventArgs.Empty });
+                ViewerTests.Call(fp, "tb_Scroll", null, EventArgs.Empty);
                 Assert.Equal((int)Sec(start) + 5, s.PlayingSec);
                 Assert.True(StandIn.Wait(() => s.PlayingSec == Sec(start) + 6, 2000));
                 fp.Stop();
@@ -228,7 +203,7 @@ namespace IrisTests
         public void ConverterTurnsADownloadIntoAnAvi()
         {
             string path = Record(DateTime.Today.AddHours(12), 2);
-            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(PlayerTests).Assembly.CodeBase).LocalPath), "avc2avi.exe");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "avc2avi.exe");
             Process convert = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -i \"" + path + "\" -o \"" + path + ".avi\"") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
             string err = convert.StandardError.ReadToEnd() + convert.StandardOutput.ReadToEnd();
             convert.WaitForExit();

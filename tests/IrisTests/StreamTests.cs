@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using IrisNetworkController;
@@ -18,7 +17,7 @@ namespace IrisTests
     {
         static readonly DateTime Epoch = new DateTime(1970, 1, 1);
 
-        sealed class Viewer : IDisposable
+        internal sealed class Viewer : IDisposable
         {
             public readonly Form Form = new Form();
             public readonly CommandControl Command;
@@ -43,7 +42,15 @@ namespace IrisTests
             /// <summary>The StreamMC behind the control, whose counters its timer reads each second.</summary>
             public StreamMC MC
             {
-                get { return (StreamMC)typeof(StreamControl).GetField("streamMC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Stream); }
+                get { return (StreamMC)ViewerTests.Field(Stream, "streamMC"); }
+            }
+
+            /// <summary>Downloads two seconds of the stream into path, as the viewer's Download does.</summary>
+            public void Download(string path)
+            {
+                Stream.DownloadSwitch(true, path);
+                StandIn.Wait(() => false, 2000);
+                Stream.DownloadSwitch(false, "");
             }
 
             public void Dispose()
@@ -105,9 +112,7 @@ namespace IrisTests
             using (Viewer v = new Viewer(dvr, 1, false, DateTime.MinValue))
             {
                 double start = (DateTime.Now - Epoch).TotalSeconds;
-                v.Stream.DownloadSwitch(true, path);
-                StandIn.Wait(() => false, 2000);
-                v.Stream.DownloadSwitch(false, "");
+                v.Download(path);
                 Assert.False(v.Stream.DownloadState());
 
                 byte[] file = File.ReadAllBytes(path);

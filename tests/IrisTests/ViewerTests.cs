@@ -71,12 +71,12 @@ namespace IrisTests
             get { return Application.StartupPath + "\\DVR.db"; }
         }
 
-        static object Field(object o, string name)
+        internal static object Field(object o, string name)
         {
             return o.GetType().GetField(name, Any).GetValue(o);
         }
 
-        static void Call(object o, string name, params object[] args)
+        internal static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, Any).Invoke(o, args);
         }

@@ -160,7 +160,7 @@ namespace IrisNetworkControllerMC
         /// its bitwise complement. For cmd = 3, field2 holds ~3, which is -4 as an int, so field1 ^
         /// field2 is always -1. Returns the same pointer it was given.
         /// </summary>
-        private unsafe cs_pkt_header_t* PrepareHeader(cs_pkt_header_t* ptrHeader, int cmd)
+        internal static unsafe cs_pkt_header_t* PrepareHeader(cs_pkt_header_t* ptrHeader, int cmd)
         {
             ptrHeader->id1 = 0xff;
             ptrHeader->id2 = 0xff;
@@ -233,19 +233,6 @@ namespace IrisNetworkControllerMC
             return a;
         }
 
-        private static bool Receive(Socket sock, byte[] buf, int count)
-        {
-            int got = 0;
-            while (got < count)
-            {
-                int n = sock.Receive(buf, got, count - got, SocketFlags.None);
-                if (n <= 0)
-                    return false;
-                got += n;
-            }
-            return true;
-        }
-
         /// <summary>
         /// Connects to serverAddr:serverPort and reads the DVR's packets until CommandThreadKill
         /// clears isThreadRunning (the link is then closed quietly) or the DVR drops the link
@@ -274,10 +261,10 @@ namespace IrisNetworkControllerMC
                 {
                     if (!sock.Poll(100000, SelectMode.SelectRead))
                         continue;
-                    if (!Receive(sock, head, head.Length))
+                    if (!NativeMethods.Receive(cmdSocket, head, head.Length))
                         break;
                     body = new byte[BitConverter.ToInt32(head, 16)];
-                    if (!Receive(sock, body, body.Length))
+                    if (!NativeMethods.Receive(cmdSocket, body, body.Length))
                         break;
                 }
                 catch (Exception e) when (e is SocketException || e is ObjectDisposedException)

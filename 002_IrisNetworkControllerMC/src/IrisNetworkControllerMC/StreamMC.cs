@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -77,10 +76,7 @@ namespace IrisNetworkControllerMC
             fixed (byte* p = join)
             {
                 cs_pkt_header_t* header = (cs_pkt_header_t*)p;
-                header->id1 = header->id2 = header->id3 = header->id4 = header->id5 = header->id6 = 0xff;
-                header->iris1 = header->iris2 = 0x55;
-                header->field1 = (int)CSCMD.STREAM_JOIN;
-                header->field2 = ~header->field1;
+                CommandMC.PrepareHeader(header, (int)CSCMD.STREAM_JOIN);
                 header->length = 12;
                 int* body = (int*)(header + 1);
                 body[0] = sessionID;
@@ -110,12 +106,12 @@ namespace IrisNetworkControllerMC
                 // Polls so that StreamThreadKill is seen within a tenth of a second.
                 if (!sock.Poll(100000, SelectMode.SelectRead))
                     continue;
-                if (!Receive(head, head.Length))
+                if (!NativeMethods.Receive(strSocket, head, head.Length))
                     break;
                 int length = BitConverter.ToInt32(head, 16);
                 if (length > frame.Length)
                     frame = new byte[length];
-                if (!Receive(frame, length))
+                if (!NativeMethods.Receive(strSocket, frame, length))
                     break;
                 received_bit += (head.Length + length) * 8;
                 if (BitConverter.ToInt32(head, 8) != (int)CSCMD.FRAME)
@@ -165,7 +161,6 @@ namespace IrisNetworkControllerMC
                         needKey = false;
                         decoder->iframe++;
                         decoder->uTimeStamp = ms / 1000;
-                        playing_sec = (uint)(ms / 1000);
                         if (status == (int)SCSTAT.SCSTAT_CONNSUCC)
                             status = (int)SCSTAT.SCSTAT_STREAMING;
                     }
@@ -179,23 +174,6 @@ namespace IrisNetworkControllerMC
                 isThreadRunning = false;
             }
             NativeMethods.closesocket(strSocket);
-        }
-
-        /// <summary>
-        /// Reads exactly size bytes; false when the DVR closed the link.
-        /// </summary>
-        private unsafe bool Receive(byte[] buffer, int size)
-        {
-            fixed (byte* p = buffer)
-            {
-                for (int got = 0, n; got < size; got += n)
-                {
-                    n = NativeMethods.recv(strSocket, p + got, size - got, 0);
-                    if (n <= 0)
-                        return false;
-                }
-            }
-            return true;
         }
 
         /// <summary>
