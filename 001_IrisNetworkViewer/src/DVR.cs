@@ -394,6 +394,7 @@ namespace IrisNetworkViewer
 
             if (PBControl != null)
                 PBControl.StopThread();
+            PBControl = null;
         }
 
 
@@ -1324,8 +1325,8 @@ namespace IrisNetworkViewer
         }
         public void PlaybackConnect()
         {
-            // The playback link is created only once. Later calls do nothing, even after its
-            // thread was stopped.
+            // The playback link is created once per connection; Stop drops it, so the next
+            // connection builds a new one.
             if (PBControl == null)
             {
                 PBControl = new CommandControl();

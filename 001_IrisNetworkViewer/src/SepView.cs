@@ -120,8 +120,8 @@ namespace IrisNetworkViewer
         {
             parent.SetPBIFrame(true);
             scontrol.SetIFrame(true);
-            // Integer halving, e.g. 8, 4, 2.
-            speed = speed / 2;
+            // Integer halving, e.g. 8, 4, 2, and never below normal speed 1.
+            speed = Math.Max(1, speed / 2);
             scontrol.SetSpeed(speed);
         }
 

@@ -41,7 +41,6 @@ namespace IrisNetworkViewer {
             // both lists are still empty.
             cmbLogDVR.SelectedIndex = 0;
             cmbSearchDVR.SelectedIndex = 0;
-            dateSearchStart.MaxDate = dateSearchEnd.Value;
 
             DirectoryInfo cDir = null;
             cDir = new DirectoryInfo(EventDBDir.ToString());
@@ -72,6 +71,9 @@ namespace IrisNetworkViewer {
                 }
                 r.Close();
             }
+            // Set after today's events are loaded: the start picker was created after the end one,
+            // so this moves its value and its handler reloads the rows instead of adding them again.
+            dateSearchStart.MaxDate = dateSearchEnd.Value;
 
             cDir = new DirectoryInfo(LogDBDir.ToString());
             file = new FileInfo(LogDBDir.ToString() + @"\" + DateTime.Now.ToString("yyyy-MM-dd") + @"\" + @"DVRLog.db");
@@ -120,6 +122,7 @@ namespace IrisNetworkViewer {
             ListViewItem log = lstLog.Items.Add(dt.ToString());
             log.SubItems.Add(Name);
             log.SubItems.Add(Comment);
+            LogData.Add(log);
             // One folder per day named yyyy-MM-dd. dateLog_ValueChanged and the constructor look
             // files up by the same name.
             string date = dt.ToString("yyyy-MM-dd");
@@ -176,10 +179,12 @@ namespace IrisNetworkViewer {
         }
 
         /// <summary>
-        /// Shows the chosen day's file as is. The DVR filter is not applied to these rows.
+        /// Shows the chosen day's file as is and keeps its rows in LogData. The DVR filter is not
+        /// applied to these rows until a DVR is chosen again.
         /// </summary>
         private void dateLog_ValueChanged(object sender, EventArgs e) {
             lstLog.Items.Clear();
+            LogData.Clear();
             FileInfo file = new FileInfo(LogDBDir.ToString() + @"\" + dateLog.Value.ToString("yyyy-MM-dd") + @"\" + @"DVRLog.db");
             if (file.Exists) {
                 StreamReader log = new StreamReader(file.FullName, System.Text.Encoding.GetEncoding("utf-8"));
@@ -190,6 +195,7 @@ namespace IrisNetworkViewer {
                     ListViewItem lvi = lstLog.Items.Add(arrStr[0]);
                     lvi.SubItems.Add(arrStr[1]);
                     lvi.SubItems.Add(arrStr[2]);
+                    LogData.Add(lvi);
                 }
                 log.Close();
             }
@@ -214,8 +220,7 @@ namespace IrisNetworkViewer {
         }
 
         /// <summary>
-        /// Filters only LogData, which is filled in the constructor alone. AddDVRLog and dateLog do
-        /// not add to it.
+        /// Filters LogData, the rows of the shown day and those AddDVRLog adds.
         /// </summary>
         private void cmbLogDVR_SelectedIndexChanged(object sender, EventArgs e) {
             lstLog.Items.Clear();

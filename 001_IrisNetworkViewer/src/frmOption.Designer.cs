@@ -1331,6 +1331,7 @@ namespace IrisNetworkViewer
             this.OverWrite.TabIndex = 3;
             this.OverWrite.Text = "OverWrite";
             this.OverWrite.UseVisualStyleBackColor = true;
+            this.OverWrite.CheckedChanged += new System.EventHandler(this.OverWrite_CheckedChanged);
             // 
             // label38
             // 

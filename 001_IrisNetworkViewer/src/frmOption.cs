@@ -621,6 +621,11 @@ namespace IrisNetworkViewer
                     }
 
                 }
+                else
+                {
+                    (this.Controls.Find("Network" + i.ToString(), true)[0] as
+                        CheckBox).Checked = true;
+                }
 
                 if (subinfo.suptz[i] == 0)
                 {
@@ -658,6 +663,11 @@ namespace IrisNetworkViewer
                             break;
                     }
 
+                }
+                else
+                {
+                    (this.Controls.Find("PTZ" + i.ToString(), true)[0] as
+                        CheckBox).Checked = true;
                 }
 
                 if (subinfo.susearch[i].ToString() == "0")
@@ -1651,13 +1661,13 @@ namespace IrisNetworkViewer
         private void SensorType_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = SelectCH_Event.SelectedIndex;
-            evtinfo.m_SETUP_EVTREC_TYPE[index] = Convert.ToByte(SensorType.SelectedIndex);
+            evtinfo.m_SETUP_EVTREC_SENSOR[index] = Convert.ToByte(SensorType.SelectedIndex);
         }
 
         private void EventList_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = SelectCH_Event.SelectedIndex;
-            evtinfo.m_SETUP_EVTREC_SENSOR[index] = Convert.ToByte(EventList.SelectedIndex);
+            evtinfo.m_SETUP_EVTREC_TYPE[index] = Convert.ToByte(EventList.SelectedIndex);
         }
 
         private void Input_SelectedIndexChanged(object sender, EventArgs e)

@@ -355,7 +355,8 @@ namespace IrisFileController
                 Module1.DecodeVideo(decoder, data + FrameLayout.HEADER, frame.length - FrameLayout.HEADER);
             }
             playingSec = frame.sec;
-            playingTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(frame.sec).AddMilliseconds(frame.msec).ToLocalTime();
+            // The DVR's clock, shown as the live view shows it: without conversion to local time.
+            playingTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(frame.sec).AddMilliseconds(frame.msec);
         }
 
         protected override unsafe void Dispose(bool disposing)

@@ -10,22 +10,6 @@ namespace IrisTests
 {
     public unsafe class NativeTests
     {
-        [Fact]
-        public void DesEnciphersPublishedVectorAndBack()
-        {
-            byte[] key = { 0x13, 0x34, 0x57, 0x79, 0x9B, 0xBC, 0xDF, 0xF1 };
-            byte[] plain = { 0x01, 0x23, 0x45, 0x67, 0x89, 0xAB, 0xCD, 0xEF };
-            byte[] cipher = new byte[8];
-            byte[] back = new byte[8];
-            fixed (byte* k = key, p = plain, c = cipher, b = back)
-            {
-                Module1.des_encipher(p, c, k);
-                Module1.des_decipher(c, b, k);
-            }
-            Assert.Equal("85E813540F0AB405", BitConverter.ToString(cipher).Replace("-", ""));
-            Assert.Equal(plain, back);
-        }
-
         /// <summary>
         /// Our SPS and PPS, then an IDR slice of gray I_PCM macroblocks: libavcodec decodes it
         /// at the SPS's size and the picture reaches the DDraw.

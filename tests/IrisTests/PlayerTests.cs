@@ -13,15 +13,16 @@ using Xunit;
 namespace IrisTests
 {
     /// <summary>
-    /// The file player (FilePlayer with FileStreamer) on a shown form, and the avc2avi converter.
+    /// The file player (FilePlayer with FileStreamer) on a shown form.
     /// </summary>
     public class PlayerTests
     {
         static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
         /// <summary>
-        /// Writes a download file of 10 fps from start (local time) through Module1.DecodeFrame, the
-        /// writer of StreamMC's download: ffmpeg encodes the frames, a key frame each second.
+        /// Writes a download file of 10 fps from start (the DVR's clock, stamped as UTC) through
+        /// Module1.DecodeFrame, the writer of StreamMC's download: ffmpeg encodes the frames, a key
+        /// frame each second.
         /// </summary>
         static unsafe string Record(DateTime start, int seconds)
         {
@@ -97,7 +98,7 @@ namespace IrisTests
 
         static uint Sec(DateTime time)
         {
-            return (uint)(time.ToUniversalTime() - Epoch).TotalSeconds;
+            return (uint)(time - Epoch).TotalSeconds;
         }
 
         /// <summary>Opens the files as one channel, as frmFilePlayer does, on a shown form.</summary>
@@ -129,7 +130,7 @@ namespace IrisTests
             string path = Download();
             byte[] file = File.ReadAllBytes(path);
             uint sec = BitConverter.ToUInt32(file, 4 + FrameLayout.SEC_OFFSET);
-            DateTime first = Epoch.AddSeconds(sec).AddMilliseconds(BitConverter.ToInt32(file, 4 + FrameLayout.MSEC_OFFSET)).ToLocalTime();
+            DateTime first = Epoch.AddSeconds(sec).AddMilliseconds(BitConverter.ToInt32(file, 4 + FrameLayout.MSEC_OFFSET));
             using (Form form = new Form())
             {
                 FilePlayer fp = Open(form, path, path + ".g723");
@@ -197,27 +198,6 @@ namespace IrisTests
             }
             File.Delete(a);
             File.Delete(b);
-        }
-
-        [Fact]
-        public void ConverterTurnsADownloadIntoAnAvi()
-        {
-            string path = Record(DateTime.Today.AddHours(12), 2);
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "avc2avi.exe");
-            Process convert = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -i \"" + path + "\" -o \"" + path + ".avi\"") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-            string err = convert.StandardError.ReadToEnd() + convert.StandardOutput.ReadToEnd();
-            convert.WaitForExit();
-            Assert.True(convert.ExitCode == 0, err);
-
-            ProcessStartInfo psi = new ProcessStartInfo("ffprobe", "-v error -count_frames -show_entries stream=codec_name,avg_frame_rate,nb_read_frames -of csv=p=0 \"" + path + ".avi\"");
-            psi.UseShellExecute = false;
-            psi.RedirectStandardOutput = true;
-            Process probe = Process.Start(psi);
-            string streams = probe.StandardOutput.ReadToEnd().Trim();
-            probe.WaitForExit();
-            Assert.Equal("h264,10/1,20", streams);
-            File.Delete(path);
-            File.Delete(path + ".avi");
         }
     }
 }

@@ -243,24 +243,60 @@ namespace IrisTests
         }
 
         [Fact]
-        public void PlaybackListsHoursOfDayAndMinutesOfHour()
+        public void PlaybackListsHoursOfDayAndMinutesOfHourAlsoAfterAReconnect()
         {
             DVR dvr = Connect(4, "2013-08-08T06:00:00/2013-08-08T07:30:00");
-            ((TabControl)Field(main, "tabMain")).SelectedIndex = 2;
-            Assert.True(StandIn.Wait(() => dvr.GetPBConnectState(), 10000), "playback link");
-
-            DateTime day = new DateTime(2013, 8, 8);
-            MonthCalendar mc = (MonthCalendar)Field(main, "mc");
-            mc.SetDate(day);
-            Call(main, "mc_DateSelected", mc, new DateRangeEventArgs(day, day));
+            TabControl tabs = (TabControl)Field(main, "tabMain");
             ListBox hours = (ListBox)Field(main, "lstHour");
-            Assert.True(StandIn.Wait(() => hours.Items.Count == 2, 5000), "hours");
-            Assert.Equal(new object[] { 6, 7 }, hours.Items.Cast<object>());
+            Action listHours = () =>
+            {
+                tabs.SelectedIndex = 2;
+                Assert.True(StandIn.Wait(() => dvr.GetPBConnectState(), 10000), "playback link");
+                DateTime day = new DateTime(2013, 8, 8);
+                MonthCalendar mc = (MonthCalendar)Field(main, "mc");
+                mc.SetDate(day);
+                Call(main, "mc_DateSelected", mc, new DateRangeEventArgs(day, day));
+                Assert.True(StandIn.Wait(() => hours.Items.Count == 2, 5000), "hours");
+                Assert.Equal(new object[] { 6, 7 }, hours.Items.Cast<object>());
+            };
+            listHours();
 
             ListBox minutes = (ListBox)Field(main, "lstMinute");
             hours.SelectedItem = 7;
             Assert.True(StandIn.Wait(() => minutes.Items.Count > 0, 5000), "minutes");
             Assert.Equal(Enumerable.Range(0, 30).Cast<object>(), minutes.Items.Cast<object>());
+
+            // Disconnect and connect again: the Search tab opens a new playback link.
+            Call(main, "cmsDVR_Disconnect_Click", main, EventArgs.Empty);
+            tabs.SelectedIndex = 0;
+            Call(main, "cmsDVR_Connect_Click", main, EventArgs.Empty);
+            Assert.True(StandIn.Wait(() => dvr.GetConnectState(), 10000), "connected again");
+            listHours();
+        }
+
+        [Fact]
+        public void SeparateViewSpeedNeverDropsBelowNormal()
+        {
+            DVR dvr = Connect(1, "2013-08-08T06:00:00/2013-08-08T06:10:00");
+            ((TabControl)Field(main, "tabMain")).SelectedIndex = 2;
+            Assert.True(StandIn.Wait(() => dvr.GetPBConnectState(), 10000), "playback link");
+            dvr.PlabackStart(new DateTime(2013, 8, 8, 6, 0, 0));
+            StreamControl sc = (StreamControl)Field(((Array)Field(dvr, "PBstreamControl")).GetValue(0), "control");
+            Call(sc, "OnDoubleClick", EventArgs.Empty);
+            SepView view = Application.OpenForms.OfType<SepView>().Single();
+            Func<int> speed = () => (int)Field(view, "speed");
+
+            Call(view, "btnFast_Click", view, EventArgs.Empty);
+            Call(view, "btnFast_Click", view, EventArgs.Empty);
+            Assert.Equal(4, speed());
+            // Slower halves down to normal speed and stays there; Faster then doubles again.
+            foreach (int expected in new[] { 2, 1, 1 })
+            {
+                Call(view, "btnSlow_Click", view, EventArgs.Empty);
+                Assert.Equal(expected, speed());
+            }
+            Call(view, "btnFast_Click", view, EventArgs.Empty);
+            Assert.Equal(2, speed());
         }
 
         [Fact]
@@ -287,6 +323,39 @@ namespace IrisTests
             dvr.GetCommandControl().SendReqRemoteOption();
             Func<string> cam1 = () => new string(Enumerable.Range(0, 4).Select(j => (char)dvr.GetOption().GetCameraInfo().m_SETUP_CAMID[0, j]).ToArray());
             Assert.True(StandIn.Wait(() => cam1() == "GATE", 5000), "camera id written");
+
+            // The HDD, Event and Sub Users pages keep what is set there: Update, then a new window
+            // reads it back from the DVR.
+            Func<Form, string, CheckBox> box = (f, name) => (CheckBox)Field(f, name);
+            OnOpen<frmOption>(f =>
+            {
+                TabControl tabs = (TabControl)Field(f, "RemoteConfigTab");
+                tabs.SelectedIndex = 8;
+                box(f, "OverWrite").Checked = true;
+                Call(f, "Update_Click", f, EventArgs.Empty);
+                tabs.SelectedIndex = 5;
+                ((ComboBox)Field(f, "EventList")).SelectedItem = "MOTION";
+                Call(f, "Update_Click", f, EventArgs.Empty);
+                tabs.SelectedIndex = 9;
+                ((TextBox)Field(f, "UserID0")).Text = "guest";
+                box(f, "Search0").Checked = box(f, "PTZ0").Checked = box(f, "Network0").Checked = true;
+                Call(f, "Update_Click", f, EventArgs.Empty);
+                f.Close();
+            });
+            Call(main, "btnSetting_Click", main, EventArgs.Empty);
+            object[] back = null;
+            OnOpen<frmOption>(f =>
+            {
+                TabControl tabs = (TabControl)Field(f, "RemoteConfigTab");
+                tabs.SelectedIndex = 8;
+                tabs.SelectedIndex = 5;
+                tabs.SelectedIndex = 9;
+                back = new object[] { box(f, "OverWrite").Checked, ((ComboBox)Field(f, "EventList")).SelectedItem, ((ComboBox)Field(f, "SensorType")).SelectedItem,
+                    box(f, "Search0").Checked, box(f, "PTZ0").Checked, box(f, "Network0").Checked, box(f, "Setup0").Checked };
+                f.Close();
+            });
+            Call(main, "btnSetting_Click", main, EventArgs.Empty);
+            Assert.Equal(new object[] { true, "MOTION", "N.O", true, true, true, false }, back);
         }
 
         [Fact]
@@ -333,6 +402,42 @@ namespace IrisTests
 
             ((DateTimePicker)Field(fel, "dateSearchStart")).Value = day2;
             Assert.Equal(new[] { "A" }, names());
+        }
+
+        [Fact]
+        public void DvrLogFiltersTheShownDayByDvr()
+        {
+            DateTime yesterday = DateTime.Today.AddDays(-1);
+            string dir = Environment.CurrentDirectory + @"\LogDB\" + yesterday.ToString("yyyy-MM-dd");
+            Directory.CreateDirectory(dir);
+            File.WriteAllLines(dir + @"\DVRLog.db", new[] { yesterday + "\tA\tlogin success!", yesterday + "\tB\tlogin success!" });
+            Open("1[split]Site", "2[split]A[split]kA[split]A[split]127.0.0.1[split]9000[split]admin[split]1234",
+                "2[split]B[split]kB[split]B[split]127.0.0.1[split]9100[split]admin[split]1234");
+            ListView rows = (ListView)Field(main.fel, "lstLog");
+            Func<string[]> lines = () => rows.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text + " " + r.SubItems[2].Text).ToArray();
+            ComboBox dvrs = (ComboBox)Field(main.fel, "cmbLogDVR");
+
+            main.AddLog("A", "Connection Established!");
+            main.AddLog("B", "Connection Established!");
+            dvrs.SelectedItem = "B";
+            Assert.Equal(new[] { "B Connection Established!" }, lines());
+
+            ((DateTimePicker)Field(main.fel, "dateLog")).Value = yesterday;
+            dvrs.SelectedItem = "A";
+            Assert.Equal(new[] { "A login success!" }, lines());
+        }
+
+        [Fact]
+        public void TodaysEventsAreListedOnceAfterARestart()
+        {
+            string dir = Environment.CurrentDirectory + @"\EventDB\" + DateTime.Today.ToString("yyyy-MM-dd");
+            Directory.CreateDirectory(dir);
+            string line = DateTime.Now + "\tk1\t" + DateTime.Now.ToString("yyMMdd HH:mm:ss") + "\tFront\tTrue\tFalse\tFalse\tFalse\t30";
+            File.WriteAllLines(dir + @"\EventLog.db", new[] { line, line });
+            Open("1[split]Site", "2[split]Front[split]k1[split]Front[split]127.0.0.1[split]9000[split]admin[split]1234");
+            main.AddEventLog(null, DateTime.Now, "Front", false, false, false, true, 30, DateTime.Now.ToString("yyMMdd HH:mm:ss"), "k1");
+
+            Assert.Equal(3, ((ListView)Field(main.fel, "lstSearchResult")).Items.Count);
         }
 
         [Fact]
