@@ -34,7 +34,9 @@ namespace IrisNetworkController
 
         public void SetCamID(string id)
         {
-            CamID = id;
+            // The DVR pads the id with zero bytes; Mono's label ends its text at the first one,
+            // which hid the time line, so they are dropped as the capture drops them.
+            CamID = id.Replace("\0", "");
         }
         
         public void DownloadSwitch(bool isOn,string path)

@@ -236,7 +236,7 @@ namespace IrisTests
             {
                 StreamControl sc = dvr.GetStreamControl(i);
                 Assert.Same(grid, sc.Parent.Parent);
-                Assert.Equal("CAM" + (i + 1), sc.GetCamID().TrimEnd('\0'));
+                Assert.Equal("CAM" + (i + 1), sc.GetCamID());
             }
             Assert.Equal(4, Enumerable.Range(0, 4).Select(i => dvr.GetStreamControl(i).Parent).Distinct().Count());
             Assert.Equal(4, Tree.SelectedNode.ImageIndex);
