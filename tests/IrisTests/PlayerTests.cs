@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using IrisController;
 using IrisFileController;
@@ -79,7 +78,7 @@ namespace IrisTests
         /// Downloads two seconds of the stand-in's live channel 1 through StreamControl, as the
         /// viewer's Download does.
         /// </summary>
-        static string Download()
+        internal static string Download()
         {
             string path = Path.GetTempFileName();
             using (StandIn dvr = new StandIn(1, "admin", "1234"))
@@ -199,73 +198,6 @@ namespace IrisTests
             }
             File.Delete(a);
             File.Delete(b);
-        }
-
-        static string Probe(string avi)
-        {
-            ProcessStartInfo psi = new ProcessStartInfo("ffprobe", "-v error -count_frames -show_entries stream=nb_read_frames -of csv=p=0 \"" + avi + "\"");
-            psi.UseShellExecute = false;
-            psi.RedirectStandardOutput = true;
-            using (Process probe = Process.Start(psi))
-            {
-                string frames = probe.StandardOutput.ReadToEnd().Trim();
-                probe.WaitForExit();
-                return frames;
-            }
-        }
-
-        [Fact]
-        public void AviConvertTurnsADownloadIntoAnAvi()
-        {
-            string path = Download();
-            byte[] file = File.ReadAllBytes(path);
-            // The AVI holds the download's frames from its first key frame on.
-            int frames = 0;
-            for (int at = 0; at + 4 <= file.Length; at += 4 + BitConverter.ToInt32(file, at))
-                if (frames > 0 || BitConverter.ToInt32(file, at + 4 + FrameLayout.KEY_OFFSET) != 0)
-                    frames++;
-
-            // Mono's open dialog is a form declared in CommonDialog: type the file's name and
-            // click Open. Then close the "Converting Start!" box.
-            string box = null;
-            Timer answer = new Timer();
-            answer.Interval = 100;
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (f.GetType().DeclaringType == typeof(CommonDialog) && f.Text == "Open")
-                    {
-                        List<Control> all = new List<Control> { f };
-                        for (int i = 0; i < all.Count; i++)
-                            all.AddRange(all[i].Controls.Cast<Control>());
-                        all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                        all.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                    }
-                    else if (f.GetType().DeclaringType == typeof(MessageBox))
-                    {
-                        box = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                        f.Close();
-                    }
-                }
-            };
-
-            // The converter is found in the current directory: the tests' folder holds it.
-            string oldDir = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            using (IrisNetworkViewer.frmFilePlayer player = new IrisNetworkViewer.frmFilePlayer())
-            {
-                player.Show();
-                answer.Start();
-                ((ToolStripButton)ViewerTests.Field(player, "btnOpenConvert")).PerformClick();
-                answer.Stop();
-                Environment.CurrentDirectory = oldDir;
-                player.Close();
-            }
-            Assert.Equal("Converting Start!", box);
-            Assert.True(StandIn.Wait(() => File.Exists(path + ".avi") && Probe(path + ".avi") == frames.ToString(), 10000), "avi");
-            File.Delete(path);
-            File.Delete(path + ".avi");
         }
     }
 }

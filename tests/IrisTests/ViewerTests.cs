@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -602,6 +603,60 @@ namespace IrisTests
             Assert.True(StandIn.Wait(() => sc.All(s => s.GetPlayingSec() > 0), 15000), "playing");
             Assert.All(sc, s => Assert.InRange(s.GetPlayingSec(), at, at + 3));
             search.Close();
+        }
+
+        static string Probe(string avi)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("ffprobe", "-v error -count_frames -show_entries stream=nb_read_frames -of csv=p=0 \"" + avi + "\"");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            using (Process probe = Process.Start(psi))
+            {
+                string frames = probe.StandardOutput.ReadToEnd().Trim();
+                probe.WaitForExit();
+                return frames;
+            }
+        }
+
+        [Fact]
+        public void AviConvertTurnsADownloadIntoAnAvi()
+        {
+            string path = PlayerTests.Download();
+            byte[] file = File.ReadAllBytes(path);
+            // The AVI holds the download's frames from its first key frame on.
+            int frames = 0;
+            for (int at = 0; at + 4 <= file.Length; at += 4 + BitConverter.ToInt32(file, at))
+                if (frames > 0 || BitConverter.ToInt32(file, at + 4 + IrisNetworkControllerMC.FrameLayout.KEY_OFFSET) != 0)
+                    frames++;
+
+            // Mono's open dialog is a form declared in CommonDialog: type the file's name and click Open.
+            Timer answer = new Timer();
+            answer.Interval = 100;
+            answer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().DeclaringType == typeof(CommonDialog) && o.Text == "Open");
+                if (f == null)
+                    return;
+                answer.Stop();
+                List<Control> all = new List<Control> { f };
+                for (int i = 0; i < all.Count; i++)
+                    all.AddRange(all[i].Controls.Cast<Control>());
+                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                all.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            };
+            answer.Start();
+
+            // The converter is found in the current directory: the tests' folder holds it.
+            string runDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            frmFilePlayer player = new frmFilePlayer();
+            player.Show();
+            ((ToolStripButton)Field(player, "btnOpenConvert")).PerformClick();
+            Environment.CurrentDirectory = runDir;
+            Assert.Equal(new[] { "Converting Start!" }, boxes);
+            Assert.True(StandIn.Wait(() => File.Exists(path + ".avi") && Probe(path + ".avi") == frames.ToString(), 10000), "avi");
+            File.Delete(path);
+            File.Delete(path + ".avi");
         }
     }
 }
