@@ -591,9 +591,9 @@ namespace IrisNetworkViewer
                     streamControl[i].control = new StreamControl();
                     streamControl[i].control.InitializeMe(false, CmdControl.getSessionID());
                     streamControl[i].control.ContextMenuStrip = cmsSeq;
-                    // A panel is added to the layout only when no idle panel is left, and the new
-                    // panel is marked in use before a stream-free panel is picked.
-                    if (MainForm.GetIdlePnlCount() == 0)
+                    // A panel is added to the layout only when no idle panel is left and one of the
+                    // 64 is free; the new panel is marked in use before a stream-free panel is picked.
+                    if (MainForm.GetIdlePnlCount() == 0 && MainForm.PanelQueue.Count > 0)
                     {
                         pnlid = MainForm.GetIdlePnl();
                         MainForm.lstPanel.Add(MainForm.pnlStream[pnlid]);
@@ -603,9 +603,9 @@ namespace IrisNetworkViewer
                     }
                     pnlid = MainForm.GetPnlNotUseStream();
                     // Returning here ends the whole loop, so channels after this one are not
-                    // started on this call.
+                    // started on this call. The control made for this channel is dropped.
                     if (pnlid == -1)
-                        { return; }
+                        { streamControl[i].control.Dispose(); streamControl[i].control = null; return; }
                     MainForm.pnlIsUseStream[pnlid] = true;
 
                     // unique name
@@ -1099,7 +1099,7 @@ namespace IrisNetworkViewer
         {
             CommandControl cc = (CommandControl)sender;
             AddLog("Connection Lost " + cc.Tag);
-            StopStreaming();
+            StopPBStreaming();
             cc.StopThread();
         }
 
@@ -1270,7 +1270,7 @@ namespace IrisNetworkViewer
 
                 if (PBChannelOn[i] == true)
                 {
-                    if (MainForm.GetIdlePnlCount() == 0)
+                    if (MainForm.GetIdlePnlCount() == 0 && MainForm.PanelQueue.Count > 0)
                     {
                         pnlid = MainForm.GetIdlePnl();
                         MainForm.lstPanel.Add(MainForm.pnlStream[pnlid]);
@@ -1279,9 +1279,13 @@ namespace IrisNetworkViewer
                     }
                     pnlid = MainForm.GetPnlNotUseStream();
                     // As in LiveStart, a lack of stream-free panels ends the start early, and the
-                    // channels after it get no panel.
+                    // controls made for this channel and the ones after it are dropped.
                     if (pnlid == -1)
-                        { return; }
+                    {
+                        for (int j = i; j < nChannel; j++)
+                            if (PBChannelOn[j]) { PBstreamControl[j].control.Dispose(); PBstreamControl[j].control = null; }
+                        return;
+                    }
                     MainForm.pnlIsUseStream[pnlid] = true;
                     // unique name
                     tmpSCT = new StreamControlTag(pnlid, i, true /* playback screen */);

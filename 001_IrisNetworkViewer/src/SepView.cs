@@ -38,7 +38,7 @@ namespace IrisNetworkViewer
 
             parent = (DVR)sender;
             sct = (DVR.StreamControlTag)scontrol.Tag;
-            // The speed buttons are for playback; a click on the stream hides them.
+            // The speed buttons are for playback; a click on the stream hides or shows them.
             btnFast.Visible = btnSlow.Visible = sct.isPB;
 
             // A lost or failed stream closes the window, which runs the FormClosing cleanup.
@@ -52,15 +52,16 @@ namespace IrisNetworkViewer
 
         void scontrol_MouseClick(object sender, MouseEventArgs e)
         {
-            // Right clicks are ignored; any other click hides the speed buttons.
+            // Right clicks are ignored; any other click hides the speed buttons of a playback
+            // stream, or shows them again.
             if( e.Button == MouseButtons.Right )
             {
                 return;
             }
             else
             {
-                btnFast.Visible = false;
-                btnSlow.Visible = false;
+                btnFast.Visible = sct.isPB && !btnFast.Visible;
+                btnSlow.Visible = btnFast.Visible;
             }
         }
 

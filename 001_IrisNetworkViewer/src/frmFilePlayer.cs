@@ -91,6 +91,10 @@ namespace IrisNetworkViewer
                 // Any exception, from the dialog through initialize, ends here with message 8.
                 MessageBox.Show(ProgramMessage.GetMessage(8));
             }
+            finally
+            {
+                ofd.Dispose();
+            }
         }
 
         private void FolderOpen()
@@ -160,6 +164,10 @@ namespace IrisNetworkViewer
             {
                 MessageBox.Show(ProgramMessage.GetMessage(9));
             }
+            finally
+            {
+                ofd.Dispose();
+            }
 
         }
 
@@ -185,19 +193,22 @@ namespace IrisNetworkViewer
             {
                 if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    // The converter is found through the process's current directory, which can
-                    // differ from the program folder. Output is the input name plus ".avi", e.g.
-                    // "rec1" becomes "rec1.avi".
-                    string filepath = System.Environment.CurrentDirectory + "\\avc2avi.exe";
+                    // The converter is found in the program folder, whatever the current directory.
+                    // Output is the input name plus ".avi", e.g. "rec1" becomes "rec1.avi".
+                    string filepath = Application.StartupPath + "\\avc2avi.exe";
                     System.Diagnostics.Process.Start(filepath, "-i \"" + ofd.FileName + "\" -o \"" + ofd.FileName + ".avi\"");
                     // Process.Start does not wait, so this reports only that the conversion began.
                     MessageBox.Show("Converting Start!");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Failures, including a missing converter, are only written to the console.
-                Console.WriteLine("ERR");
+                // Failures, including a missing converter, are shown to the user.
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                ofd.Dispose();
             }
 
         }

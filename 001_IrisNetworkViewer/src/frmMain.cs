@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -236,8 +237,8 @@ namespace IrisNetworkViewer
 
                 // DVR.db holds one record per line, with fields joined by "[split]". "1" starts a
                 // group with its name. "2" is a recorder under the last group: node text, unique
-                // key, name, address, port, id, password. frmMain_FormClosing writes the same
-                // layout, so field order must match in both places.
+                // key, name, address, port, id, password (see ProtectPw). frmMain_FormClosing writes
+                // the same layout, so field order must match in both places.
                 StreamReader sr = new StreamReader(Application.StartupPath + "\\DVR.db", Encoding.GetEncoding("utf-8"));
 
                 while (!sr.EndOfStream)
@@ -261,7 +262,7 @@ namespace IrisNetworkViewer
 
                         // The constructor takes fields out of file order: name, id, password,
                         // address, then port. A non-numeric port throws.
-                        DVR dvr = new DVR(this, strDBParse[3], strDBParse[6], strDBParse[7], strDBParse[4], int.Parse(strDBParse[5]));
+                        DVR dvr = new DVR(this, strDBParse[3], strDBParse[6], UnprotectPw(strDBParse[7]), strDBParse[4], int.Parse(strDBParse[5]));
                         
                         dvr.SetDVRUniqueKey(strDBParse[2]);
                         // Keys must be unique, because Dictionary.Add throws on a duplicate.
@@ -506,11 +507,12 @@ namespace IrisNetworkViewer
         }
 
         private int AudioChannel = 0;
+        private bool isAudioPB = false;
         DVR dvrAudio;
         private void btnAudio_Click(object sender, EventArgs e)
         {
-            // Switching off uses the recorder and channel stored when audio was switched on, not
-            // the current selection.
+            // Switching off uses the recorder, channel and link stored when audio was switched on,
+            // not the current selection.
             if ((bool)btnAudio.Tag == true)
             {
                 btnAudio.BackColor = Color.White;
@@ -518,7 +520,10 @@ namespace IrisNetworkViewer
                 btnAudio.BackgroundImage = Properties.Resources.sound;
                 btnAudio.BackgroundImageLayout = ImageLayout.Stretch;
 
-                dvrAudio.AudioSwitch(AudioChannel);
+                if (isAudioPB)
+                    dvrAudio.PBAudioSwitch(AudioChannel);
+                else
+                    dvrAudio.AudioSwitch(AudioChannel);
                 return;
             }
 
@@ -537,6 +542,7 @@ namespace IrisNetworkViewer
 
             // Playback streams use a separate audio switch.
             bool isPlaybackDVR = ((DVR.StreamControlTag)pi.sc.Tag).isPB;
+            isAudioPB = isPlaybackDVR;
             if (isPlaybackDVR)
                 dvr.PBAudioSwitch(AudioChannel);
             else
@@ -612,12 +618,11 @@ namespace IrisNetworkViewer
                 this.lblInfo.Text = "Name: " + Node.Text;
                 this.lblInfo.Text += "\n\nURL: " + dvr.GetDVRIP();
 
-                // The new node is highlighted before the previous one is reset. Clicking the same
-                // node again therefore leaves it in normal colours.
+                // The new node is highlighted and the previous one, if another, is reset.
                 Node.ForeColor = Color.Red;
                 Node.BackColor = Color.Yellow;
 
-                if (this.SelectedNode != null)
+                if (this.SelectedNode != null && this.SelectedNode != Node)
                 {
                     this.SelectedNode.ForeColor = Color.Lime;
                     this.SelectedNode.BackColor = Color.Black;
@@ -679,6 +684,29 @@ namespace IrisNetworkViewer
             lstDVR.Remove(dvr);
         }
 
+        /// <summary>
+        /// DVR.db keeps each password encrypted for the current user (DPAPI), in Base64.
+        /// </summary>
+        static string ProtectPw(string pw)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(pw), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// A field that does not decrypt is a password written in plain text, and is taken as it is.
+        /// </summary>
+        static string UnprotectPw(string field)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(field), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return field;
+            }
+        }
+
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Overwrites DVR.db with the tree in display order. Every node under a group must
@@ -700,7 +728,7 @@ namespace IrisNetworkViewer
                             "[split]" + dvr.GetDVRIP() +
                             "[split]" + dvr.GetDVRPort().ToString() +
                             "[split]" + dvr.GetDVRId() +
-                            "[split]" + dvr.GetDVRPw());
+                            "[split]" + ProtectPw(dvr.GetDVRPw()));
                     }
             }
 
@@ -762,9 +790,9 @@ namespace IrisNetworkViewer
             PictureBox pb;
 
             if (type == DVR.DVRType.PB)
-                pb = this.Controls.Find("picLiveChannel" + (ch).ToString(), true)[0] as PictureBox;
-            else
                 pb = this.Controls.Find("picPBChannel" + (ch).ToString(), true)[0] as PictureBox;
+            else
+                pb = this.Controls.Find("picLiveChannel" + (ch).ToString(), true)[0] as PictureBox;
 
             int curTag = (int)pb.Tag;
 
@@ -1123,13 +1151,13 @@ namespace IrisNetworkViewer
         {
             TreeNode Node = e.Node;
 
-            // Wired to both AfterExpand and AfterCollapse.
+            // Wired to both AfterExpand and AfterCollapse: open folder when expanded, else closed.
             if (Node.Level == (int)TreeNodeLevel.Root)
                 return;
             else if (Node.Level == (int)TreeNodeLevel.Group)
             {
-                Node.ImageIndex = 1;
-                Node.SelectedImageIndex = 1;
+                Node.ImageIndex = Node.IsExpanded ? 1 : 0;
+                Node.SelectedImageIndex = Node.ImageIndex;
             }
         }
 
@@ -1245,6 +1273,9 @@ namespace IrisNetworkViewer
         private void btnCapture_Click(object sender, EventArgs e)
         {
             TreeNode Node = trvConnect.SelectedNode;
+
+            if (Node == null) return;
+
             DVR dvr = (DVR)Node.Tag;
 
             if (dvr == null) return;

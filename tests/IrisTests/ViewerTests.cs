@@ -165,7 +165,13 @@ namespace IrisTests
 
             File.Delete(DbPath);
             main.Close();
-            Assert.Equal(db, File.ReadAllLines(DbPath));
+            // The password is written encrypted, and read back as it was.
+            string[] written = File.ReadAllLines(DbPath);
+            string record = db[1].Substring(0, db[1].Length - "1234".Length);
+            Assert.Equal(new[] { db[0], record, db[2] }, written.Select(l => l.StartsWith(record) ? record : l));
+            Assert.NotEqual("1234", written[1].Substring(record.Length));
+            Open(written);
+            Assert.Equal("1234", ((DVR)Tree.Nodes[0].Nodes[0].Nodes[0].Tag).GetDVRPw());
         }
 
         [Fact]
@@ -244,6 +250,35 @@ namespace IrisTests
         }
 
         [Fact]
+        public void LiveAndPlaybackStartsWithAllPanelsTakenStartNoMoreStreamsAndStop()
+        {
+            standIn = new StandIn(16, "admin", "1234", "2013-08-08T06:00:00/2013-08-08T06:10:00");
+            Open(new[] { "1[split]Site" }.Concat(Enumerable.Range(1, 5).Select(n => "2[split]D" + n + "[split]k" + n + "[split]D" + n +
+                "[split]127.0.0.1[split]" + standIn.BasePort + "[split]admin[split]1234")).ToArray());
+            DVR dvr = null;
+            ((CheckBox)Field(main, "chkLiveIframe")).Checked = true;
+            foreach (TreeNode node in Tree.Nodes[0].Nodes[0].Nodes)
+            {
+                Tree.SelectedNode = node;
+                dvr = (DVR)node.Tag;
+                Call(main, "cmsDVR_Connect_Click", main, EventArgs.Empty);
+                Assert.True(StandIn.Wait(() => dvr.GetConnectState() && dvr.GetOption().GetEventInfo().m_SETUP_EVTREC_FRAME != null, 10000), "connected");
+                Call(main, "btnLivePlay_Click", main, EventArgs.Empty);
+                // I-frames only, which keeps 64 streams light.
+                Call(main, "chkLiveIframe_CheckedChanged", main, EventArgs.Empty);
+            }
+            // Four DVRs of 16 channels take the 64 panels: the fifth gets no stream, and stops.
+            Assert.All(Enumerable.Range(0, 16), i => Assert.Null(dvr.GetStreamControl(i)));
+            Call(main, "btnLiveStop_Click", main, EventArgs.Empty);
+
+            ((TabControl)Field(main, "tabMain")).SelectedIndex = 2;
+            Assert.True(StandIn.Wait(() => dvr.GetPBConnectState(), 10000), "playback link");
+            dvr.PlabackStart(new DateTime(2013, 8, 8, 6, 0, 0));
+            Assert.All(((Array)Field(dvr, "PBstreamControl")).Cast<object>(), c => Assert.Null(Field(c, "control")));
+            dvr.StopPBStreaming();
+        }
+
+        [Fact]
         public void PlaybackListsHoursOfDayAndMinutesOfHourAlsoAfterAReconnect()
         {
             DVR dvr = Connect(4, "2013-08-08T06:00:00/2013-08-08T07:30:00");
@@ -298,6 +333,34 @@ namespace IrisTests
             }
             Call(view, "btnFast_Click", view, EventArgs.Empty);
             Assert.Equal(2, speed());
+
+            // A click on the stream hides the speed buttons, and the next shows them again.
+            Button fast = (Button)Field(view, "btnFast");
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0);
+            Call(sc, "OnMouseClick", click);
+            Assert.False(fast.Visible);
+            Call(sc, "OnMouseClick", click);
+            Assert.True(fast.Visible);
+        }
+
+        [Fact]
+        public void PlaybackAudioStopsOnItsLinkAndALostLinkStopsPlayback()
+        {
+            DVR dvr = Connect(1, "2013-08-08T06:00:00/2013-08-08T06:10:00");
+            ((TabControl)Field(main, "tabMain")).SelectedIndex = 2;
+            Assert.True(StandIn.Wait(() => dvr.GetPBConnectState(), 10000), "playback link");
+            dvr.PlabackStart(new DateTime(2013, 8, 8, 6, 0, 0));
+            Func<object> control = () => Field(((Array)Field(dvr, "PBstreamControl")).GetValue(0), "control");
+            Call(control(), "OnClick", EventArgs.Empty);
+
+            Call(main, "btnAudio_Click", main, EventArgs.Empty);
+            Assert.True(StandIn.Wait(() => standIn.Printed("audio channel 0 to"), 5000), "audio on");
+            Call(main, "btnAudio_Click", main, EventArgs.Empty);
+            Assert.True(StandIn.Wait(() => standIn.Printed("audio channel 0 stopped"), 5000), "audio off");
+
+            // The DVR goes away: the playback streams are stopped with their link.
+            standIn.Process.Kill();
+            Assert.True(StandIn.Wait(() => control() == null, 10000), "playback stopped");
         }
 
         [Fact]
@@ -575,8 +638,12 @@ namespace IrisTests
         {
             StreamControl sc = Play(1).GetStreamControl(0);
 
-            // Nothing selected: nothing to capture.
+            // Nothing selected, in the grid or in the tree: nothing to capture.
             Call(main, "btnCapture_Click", main, EventArgs.Empty);
+            TreeNode node = Tree.SelectedNode;
+            Tree.SelectedNode = null;
+            Call(main, "btnCapture_Click", main, EventArgs.Empty);
+            Tree.SelectedNode = node;
             Assert.Empty(Application.OpenForms.OfType<frmCapture>());
 
             Call(sc, "OnClick", EventArgs.Empty);
@@ -646,13 +713,13 @@ namespace IrisTests
             };
             answer.Start();
 
-            // The converter is found in the current directory: the tests' folder holds it.
-            string runDir = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            // The converter is found beside the program, not in the current directory.
+            string converter = Path.Combine(Application.StartupPath, "avc2avi.exe");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "avc2avi.exe"), converter, true);
             frmFilePlayer player = new frmFilePlayer();
             player.Show();
             ((ToolStripButton)Field(player, "btnOpenConvert")).PerformClick();
-            Environment.CurrentDirectory = runDir;
+            File.Delete(converter);
             Assert.Equal(new[] { "Converting Start!" }, boxes);
             Assert.True(StandIn.Wait(() => File.Exists(path + ".avi") && Probe(path + ".avi") == frames.ToString(), 10000), "avi");
             File.Delete(path);
