@@ -45,9 +45,12 @@ namespace IrisTests
             {
                 CommandControl c = CommandTests.Login(dvr);
                 c.SendReqMicStart();
-                Assert.True(StandIn.Wait(() => dvr.Printed("talk started"), 5000));
+                Assert.True(StandIn.Wait(() => dvr.Printed("talk started") && dvr.Printed("talk audio:"), 5000));
+                System.Threading.Thread talk = (System.Threading.Thread)ViewerTests.Field(c, "AudioSendThread");
                 c.SendReqMicStop();
                 Assert.True(StandIn.Wait(() => dvr.Printed("talk stopped:"), 5000));
+                // The talk thread ends with the stop, so a later talk starts a new one.
+                Assert.True(talk.Join(5000));
                 c.StopThread();
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using IrisNetworkController;
+using IrisNetworkControllerMC;
 using Xunit;
 
 namespace IrisTests
@@ -182,6 +183,15 @@ namespace IrisTests
             }
             Assert.True(StandIn.Wait(() => lost, 5000));
             c.StopThread();
+        }
+
+        [Fact]
+        public void DisposeTwiceFreesTheAddressOnce()
+        {
+            CommandMC mc = new CommandMC();
+            mc.setServerInfo("127.0.0.1", 9017);
+            mc.Dispose();
+            mc.Dispose();
         }
     }
 }

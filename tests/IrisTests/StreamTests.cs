@@ -148,5 +148,20 @@ namespace IrisTests
                 Assert.InRange(v.Stream.GetPlayingSec(), asked + 1, asked + 3);
             }
         }
+
+        [Fact]
+        public void DisposeTwiceFreesOnceAndCountersReadZero()
+        {
+            using (Form form = new Form())
+            {
+                form.Show();
+                StreamMC mc = new StreamMC(form.Handle);
+                mc.setServerInfo("127.0.0.1", 9001, 1);
+                mc.Dispose();
+                mc.Dispose();
+                Assert.Equal(0, mc.getRendredFrame());
+                Assert.Equal(0u, mc.getPlayingSec());
+            }
+        }
     }
 }

@@ -705,6 +705,7 @@ namespace IrisNetworkControllerMC
             {
                 IntPtr oldPtr = new IntPtr((void*)oldAddr);
                 Marshal.FreeHGlobal(oldPtr);
+                serverAddr = null;
             }
 
             // This only clears the flag. The command thread has to notice it and exit, and nothing
@@ -722,6 +723,7 @@ namespace IrisNetworkControllerMC
                 waveInDevice.StopRecording();
             }
 
+            FinishDownload();
             NativeMethods.closesocket(cmdSocket);
             NativeMethods.closesocket(audioRecvSocket);
             // This comes last so the closesocket calls above still run while Winsock is
@@ -1166,6 +1168,7 @@ namespace IrisNetworkControllerMC
         /// </summary>
         public void AudioRecvThreadKill() {
             NativeMethods.closesocket(audioRecvSocket);
+            audioRecvSocket = INVALID_SOCKET;
             
             if(isAudioRecvRunning) {
                 isAudioRecvRunning = false;
@@ -1182,6 +1185,7 @@ namespace IrisNetworkControllerMC
         /// </summary>
         public void AudioSendThreadKill() {
             NativeMethods.closesocket(audioSendSocket);
+            audioSendSocket = INVALID_SOCKET;
      
             if(isAudioSendRunning) {     
                 isAudioSendRunning = false;
@@ -1197,6 +1201,7 @@ namespace IrisNetworkControllerMC
         public unsafe void FinishDownload() {
             if(fp != null) {
                 NativeMethods.fclose(fp);
+                fp = null;
             }
             isDown = false;
         }
@@ -1212,8 +1217,9 @@ namespace IrisNetworkControllerMC
         /// </summary>
         public int getPBStatus() {
             int ret = pbstatus;
-            if(pbstatus == (int)CCSTAT.CCSTAT_PBHOUR || pbstatus == (int)CCSTAT.CCSTAT_PBMINUTE) {
-                pbstatus = 0;
+            if(ret == (int)CCSTAT.CCSTAT_PBHOUR || ret == (int)CCSTAT.CCSTAT_PBMINUTE) {
+                // Only this value is reset; a status the command thread wrote since stays.
+                Interlocked.CompareExchange(ref pbstatus, 0, ret);
             }
             return ret;
         }

@@ -219,6 +219,7 @@ namespace IrisNetworkControllerMC
             {
                 IntPtr oldPtr = new IntPtr((void*)oldAddr);
                 Marshal.FreeHGlobal(oldPtr);
+                serverAddr = null;
             }
 
             if (isThreadRunning)
@@ -232,18 +233,22 @@ namespace IrisNetworkControllerMC
             Decoder* decoderPtr = decoder;
             if (decoderPtr != null)
             {
+                FinishDownload();
                 NativeMethods.DestroyDecoder(decoderPtr);
                 NativeMethods.delete(decoderPtr);
+                decoder = null;
             }
             DDraw* ddrawPtr = ddraw;
             if (ddrawPtr != null)
             {
                 NativeMethods.DestroyDDraw(ddrawPtr);
                 NativeMethods.delete(ddrawPtr);
+                ddraw = null;
             }
 
             // Deleted without a null check.
             NativeMethods.delete(pbSpeed);
+            pbSpeed = null;
 
         }
 
