@@ -52,15 +52,17 @@ namespace IrisController
             // been placed.
             this.Hide();
 
-            this.Width = this.Width;
+            this.Width = WIdth;
             this.Height = Height;
 
-            saveWidth = this.Width;
+            saveWidth = WIdth;
             saveHeight = Height;
 
-            isPlaying = false;
             if (!isChange)
             {
+                // What still plays is stopped, so its end cannot stop the new files.
+                Stop();
+                isPlaying = false;
                 // clear() runs before the new dictionary is stored, so it empties the previously
                 // held dictionary.
                 InitializePosition();
@@ -79,7 +81,7 @@ namespace IrisController
             FileInfo playFileInfo;
             Queue<FileInfo> playQueue = new Queue<FileInfo>();
             TotalChannelCount = playDictionary.Count;
-            for (int i = 0; i < channel_count; i++)
+            for (int i = 0; i < TotalChannelCount; i++)
             {
                 int dictionaryCount = playDictionary[i].Count;
                 for (int j = 0; j < dictionaryCount; j++)
@@ -91,10 +93,11 @@ namespace IrisController
                         playQueue.Enqueue(playFileInfo);
                     }
                 }
-            }
-            for (int i = 0; i < channel_count; i++)
-            {
-                playDictionary[i].Enqueue(playQueue.Dequeue());
+                // Each channel takes back its own files, in their order, without the .g723 ones.
+                while (playQueue.Count > 0)
+                {
+                    playDictionary[i].Enqueue(playQueue.Dequeue());
+                }
             }
             //make list
             fps_value_ = 1;
@@ -105,8 +108,8 @@ namespace IrisController
                 if (isChange)
                 {
                     // Drops the file that just finished from the head of this channel's queue. If
-                    // a channel then has nothing left, playback stops and this returns before the
-                    // grid is built.
+                    // a channel then has nothing left, playback stops (isPlaying is still true
+                    // here), the player is shown again and this returns before the grid is built.
                     if (playDictionary[i].Count > 0)
                     {
                         playDictionary[i].Dequeue();
@@ -115,6 +118,7 @@ namespace IrisController
                     if (playDictionary[i].Count == 0)
                     {
                         btn_Stop_Click(null, null);
+                        this.Show();
                         MessageBox.Show("Play Complete!");
                         return;
                     }
@@ -207,6 +211,8 @@ namespace IrisController
                 streamerList.Clear();
 
             fps_value_ = 1;
+            // A channel that changed file before the stop counts no more.
+            ReadyChangeCount = 0;
 
         }
 
@@ -224,6 +230,8 @@ namespace IrisController
                 {
                     WriteDebug("btn_Stop_Click", "stop Failed", newStreamer.Tag);
                 }
+                // Every channel has played its file to the end, so the streamer is released.
+                newStreamer.Dispose();
             }
 
             if (streamerList != null)
@@ -502,12 +510,14 @@ namespace IrisController
         }
 
         /// <summary>
-        /// Counts streamers that have changed file. Once every channel has reported, init is set
-        /// and tmrInit rebuilds the grid with isChange true. The rebuild therefore runs in a timer
-        /// tick rather than inside the streamer event.
+        /// Counts streamers that have changed file, each once (a streamer played again at its end
+        /// reports again). Once every channel has reported, init is set and tmrInit rebuilds the
+        /// grid with isChange true. The rebuild therefore runs in a timer tick rather than inside
+        /// the streamer event.
         /// </summary>
         private void FileChangedOccured(object sender, EventArgs e)
         {
+            ((FileStreamer)sender).StreamChangedEvent -= FileChangedOccured;
             ReadyChangeCount++;
             channel_count--;
 
@@ -584,8 +594,9 @@ namespace IrisController
         {
             if(init)
             {               
-                initialize(playDictionary, saveWidth, saveHeight, true);
+                // Cleared first, so a tick during the rebuild's message box does not rebuild again.
                 init = false;
+                initialize(playDictionary, saveWidth, saveHeight, true);
             }
         }
 

@@ -101,16 +101,29 @@ namespace IrisTests
             return (uint)(time - Epoch).TotalSeconds;
         }
 
-        /// <summary>Opens the files as one channel, as frmFilePlayer does, on a shown form.</summary>
-        static FilePlayer Open(Form form, params string[] files)
+        static FilePlayer Player(Form form)
         {
             FilePlayer fp = new FilePlayer();
             fp.Dock = DockStyle.Fill;
             form.Controls.Add(fp);
             form.Show();
+            return fp;
+        }
+
+        /// <summary>Opens one channel per list of files, as frmFilePlayer opens a folder of channel subfolders.</summary>
+        static void Open(FilePlayer fp, Form form, params string[][] channels)
+        {
             Dictionary<int, Queue<FileInfo>> all = new Dictionary<int, Queue<FileInfo>>();
-            all.Add(0, new Queue<FileInfo>(files.Select(f => new FileInfo(f))));
+            for (int i = 0; i < channels.Length; i++)
+                all.Add(i, new Queue<FileInfo>(channels[i].Select(f => new FileInfo(f))));
             fp.initialize(all, form.Width, form.Height, false);
+        }
+
+        /// <summary>Opens the files as one channel, as frmFilePlayer does, on a shown form.</summary>
+        static FilePlayer Open(Form form, params string[] files)
+        {
+            FilePlayer fp = Player(form);
+            Open(fp, form, files);
             return fp;
         }
 
@@ -119,9 +132,9 @@ namespace IrisTests
             return fp.Controls.Find(name, true)[0];
         }
 
-        static FileStreamer Streamer(FilePlayer fp)
+        static FileStreamer Streamer(FilePlayer fp, int channel = 0)
         {
-            return Find(fp, "tablelayout_Stream").Controls.OfType<FileStreamer>().FirstOrDefault();
+            return Find(fp, "tablelayout_Stream").Controls.OfType<FileStreamer>().FirstOrDefault(s => (int)s.Tag == channel);
         }
 
         [Fact]
@@ -195,6 +208,90 @@ namespace IrisTests
                 Assert.Equal((int)Sec(first) + 1, s.PlayingSec);
                 Assert.Equal((int)Sec(second), Streamer(fp).PlayingSec);
                 Assert.True(StandIn.Wait(() => Streamer(fp) == null, 5000));
+            }
+            File.Delete(a);
+            File.Delete(b);
+        }
+
+        [Fact]
+        public void ChannelsPlayedAgainWaitForTheLongerFile()
+        {
+            DateTime start = DateTime.Today.AddHours(13);
+            string longer = Record(start, 4);
+            string first = Record(start, 2);
+            string next = Record(start.AddHours(1), 2);
+            // Message boxes are closed as they open.
+            Timer closer = new Timer();
+            closer.Interval = 100;
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().DeclaringType == typeof(MessageBox)).ToList())
+                    f.DialogResult = DialogResult.OK;
+            };
+            closer.Start();
+            using (Form form = new Form())
+            {
+                FilePlayer fp = Player(form);
+                // Channel 1's first file ends after 2 s and waits for channel 0's, whose end ends the play.
+                for (int run = 0; run < 2; run++)
+                {
+                    Open(fp, form, new[] { longer }, new[] { first, next });
+                    FileStreamer s = Streamer(fp, 0);
+                    ((Button)Find(fp, "btn_Play")).PerformClick();
+                    Assert.True(StandIn.Wait(() => Streamer(fp, 0) == null, 8000));
+                    Assert.True(fp.Visible);
+                    Assert.Equal(s.EndSec, s.PlayingSec);
+                }
+            }
+            closer.Stop();
+            File.Delete(longer);
+            File.Delete(first);
+            File.Delete(next);
+        }
+
+        [Fact]
+        public void PauseAndPlayKeepAChannelWaitingAtItsEnd()
+        {
+            DateTime start = DateTime.Today.AddHours(14);
+            string[] longer = { Record(start, 5), Record(start.AddHours(1), 1) };
+            string[] shorter = { Record(start, 2), Record(start.AddHours(1), 1) };
+            using (Form form = new Form())
+            {
+                FilePlayer fp = Player(form);
+                Open(fp, form, longer, shorter);
+                FileStreamer s = Streamer(fp, 0);
+                Button play = (Button)Find(fp, "btn_Play");
+                play.PerformClick();
+                // Channel 1 has ended its first file and waits for channel 0 when play is paused and resumed.
+                Assert.True(StandIn.Wait(() => (int)ViewerTests.Field(fp, "ReadyChangeCount") == 1, 5000));
+                play.PerformClick();
+                play.PerformClick();
+                Assert.True(StandIn.Wait(() => Streamer(fp, 0) != s, 8000));
+                Assert.Equal(s.EndSec, s.PlayingSec);
+                fp.Stop();
+            }
+            foreach (string path in longer.Concat(shorter))
+                File.Delete(path);
+        }
+
+        [Fact]
+        public void OpeningAnotherFileStopsThePlayingOne()
+        {
+            DateTime start = DateTime.Today.AddHours(15);
+            string a = Record(start, 2);
+            string b = Record(start.AddHours(1), 4);
+            using (Form form = new Form())
+            {
+                FilePlayer fp = Open(form, a);
+                FileStreamer s = Streamer(fp);
+                ((Button)Find(fp, "btn_Play")).PerformClick();
+                Assert.True(StandIn.Wait(() => s.PlayingSec != 0, 5000));
+                // The second file, opened while the first plays, plays to its own end.
+                Open(fp, form, new[] { b });
+                FileStreamer next = Streamer(fp);
+                ((Button)Find(fp, "btn_Play")).PerformClick();
+                Assert.True(StandIn.Wait(() => Streamer(fp) == null, 8000));
+                Assert.Equal(next.EndSec, next.PlayingSec);
             }
             File.Delete(a);
             File.Delete(b);
