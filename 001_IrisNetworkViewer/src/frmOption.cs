@@ -985,7 +985,11 @@ namespace IrisNetworkViewer
 
             // The snapshot is scaled to 330 × 300, the size of picPreview, so the 11 × 10 area
             // grid maps to 30-pixel cells: 11 × 30 = 330 and 10 × 30 = 300.
+            Image old = picPreview.Image;
             picPreview.Image = new Bitmap(dvr.GetStreamSurface(index), new Size(330, 300));
+            // The image it replaces is not used again.
+            if (old != null)
+                old.Dispose();
             Graphics g = Graphics.FromImage(picPreview.Image);
 
             grdMotionArea.Columns.Clear();
@@ -1021,6 +1025,7 @@ namespace IrisNetworkViewer
                     }
                 }
             }
+            g.Dispose();
 
             // Drawing into the Image does not repaint the PictureBox, so the control is
             // invalidated to show the new overlay.
@@ -1033,6 +1038,10 @@ namespace IrisNetworkViewer
         /// </summary>
         private void grdMotionArea_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A click on a header reports index -1 and selects nothing.
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
+                return;
+
             Graphics g = Graphics.FromImage(picPreview.Image);
 
             if (grdMotionArea.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor == Color.PaleGreen)
@@ -1429,9 +1438,14 @@ namespace IrisNetworkViewer
             int index = SelectCH.SelectedIndex;
 
             int value = 0;
-            // Convert.ToInt32 throws FormatException on text that is not a whole number, and
-            // OverflowException for a number outside the int range.
-            value = Convert.ToInt32(Contrast.Text);
+            // Text that is not a whole number in the int range gets the box's message, and the box
+            // and the value go back to what is stored.
+            if (!int.TryParse(Contrast.Text, out value))
+            {
+                MessageBox.Show("Contrast는 0부터 100의 값입니다.");
+                value = dispinfo.m_SETUP_CONTRAST[index];
+                Contrast.Text = value.ToString();
+            }
              // Values outside 0..100 are clamped and written back to the box. Example: typing 150
              // shows a message, the box becomes 100, and 100 is stored.
              if (value < 0)
@@ -1448,7 +1462,12 @@ namespace IrisNetworkViewer
              }
              dispinfo.m_SETUP_CONTRAST[index] = Convert.ToByte(value);
 
-             value = Convert.ToInt32(Bright.Text);
+             if (!int.TryParse(Bright.Text, out value))
+             {
+                 MessageBox.Show("Bright는 0부터 100의 값입니다.");
+                 value = dispinfo.m_SETUP_BRIGHTNESS[index];
+                 Bright.Text = value.ToString();
+             }
              if (value < 0)
              {
                  MessageBox.Show("Bright는 0부터 100의 값입니다.");
@@ -1462,8 +1481,20 @@ namespace IrisNetworkViewer
                  value = 100;
              }
              dispinfo.m_SETUP_BRIGHTNESS[index] = Convert.ToByte(value);
-            dispinfo.m_SETUP_SEQDWELL_TIME = Convert.ToInt32(DWELTime.Text);
-            dispinfo.m_SETUP_SPOT_TIME = Convert.ToInt32(SPOTTime.Text);            
+            if (!int.TryParse(DWELTime.Text, out value))
+            {
+                MessageBox.Show("SEQ.DWEL Time은 1부터 60의 값입니다.");
+                value = dispinfo.m_SETUP_SEQDWELL_TIME;
+                DWELTime.Text = value.ToString();
+            }
+            dispinfo.m_SETUP_SEQDWELL_TIME = value;
+            if (!int.TryParse(SPOTTime.Text, out value))
+            {
+                MessageBox.Show("SPOT Time은 1부터 60의 값입니다.");
+                value = dispinfo.m_SETUP_SPOT_TIME;
+                SPOTTime.Text = value.ToString();
+            }
+            dispinfo.m_SETUP_SPOT_TIME = value;
         }
 
         /// <summary>
@@ -1615,6 +1646,10 @@ namespace IrisNetworkViewer
                 start_Y = upY;
                 end_Y = downY;
             }
+
+            // As on the schedule grids, a press or release on a header (index -1) is ignored.
+            if (start_X < 0 || start_Y < 0)
+                return;
 
             for (int i = start_X; i <= end_X; i++)
             {
@@ -1974,7 +2009,10 @@ namespace IrisNetworkViewer
                 }
             }
             int index = SelectCH_Motion.SelectedIndex;
+            g.Dispose();
+            Image old = picPreview.Image;
             picPreview.Image = new Bitmap(dvr.GetStreamSurface(index), new Size(330, 300));
+            old.Dispose();
             
         }
 
@@ -2143,6 +2181,7 @@ namespace IrisNetworkViewer
                    h * LineWidth,
                    Lines * LineWidth);
             }
+            aPen.Dispose();
         }
 
         /// <summary>

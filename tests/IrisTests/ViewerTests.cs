@@ -360,6 +360,72 @@ namespace IrisTests
         }
 
         [Fact]
+        public void OptionsMotionGridIgnoresAHeaderAndDragsCells()
+        {
+            Play(4);
+            Exception error = null;
+            int picked = -1;
+            OnOpen<frmOption>(f =>
+            {
+                ((TabControl)Field(f, "RemoteConfigTab")).SelectedIndex = 4;
+                DataGridView grid = (DataGridView)Field(f, "grdMotionArea");
+                Func<int, int, DataGridViewCellMouseEventArgs> at = (row, col) => new DataGridViewCellMouseEventArgs(col, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Action<int, int, int, int> drag = (r1, c1, r2, c2) =>
+                {
+                    Call(f, "grdMotionArea_CellMouseDown", grid, at(r1, c1));
+                    Call(f, "grdMotionArea_CellMouseUp", grid, at(r2, c2));
+                    Call(f, "grdMotionArea_CellClick", grid, new DataGridViewCellEventArgs(c2, r2));
+                };
+                try
+                {
+                    // A click on column 2's header, a drag from row 3 onto it, then a drag over four cells.
+                    drag(-1, 2, -1, 2);
+                    drag(3, 2, -1, 2);
+                    drag(1, 1, 2, 2);
+                }
+                catch (TargetInvocationException e)
+                {
+                    error = e.InnerException;
+                }
+                picked = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Count(c => (bool)c.Tag);
+                f.Close();
+            });
+            Call(main, "btnSetting_Click", main, EventArgs.Empty);
+            Assert.Null(error);
+            Assert.Equal(4, picked);
+        }
+
+        [Fact]
+        public void OptionsDisplayUpdateAnswersTextThatIsNoNumber()
+        {
+            Play(4);
+            Exception error = null;
+            string[] shown = null;
+            OnOpen<frmOption>(f =>
+            {
+                ((TabControl)Field(f, "RemoteConfigTab")).SelectedIndex = 1;
+                ((TextBox)Field(f, "Contrast")).Text = "";
+                ((TextBox)Field(f, "DWELTime")).Text = "ten";
+                try
+                {
+                    Call(f, "Update_Click", f, EventArgs.Empty);
+                }
+                catch (TargetInvocationException e)
+                {
+                    error = e.InnerException;
+                }
+                shown = new[] { ((TextBox)Field(f, "Contrast")).Text, ((TextBox)Field(f, "DWELTime")).Text };
+                f.Close();
+            });
+            Call(main, "btnSetting_Click", main, EventArgs.Empty);
+            Assert.Null(error);
+            // Each box gets its message and the value read from the DVR again, and the page is sent.
+            Assert.Equal(new[] { "Contrast는 0부터 100의 값입니다.", "SEQ.DWEL Time은 1부터 60의 값입니다.", "Success!" }, boxes);
+            Assert.Equal(new[] { "50", "0" }, shown);
+            Assert.True(StandIn.Wait(() => standIn.Printed("OPT_DISP stored"), 5000), "display page sent");
+        }
+
+        [Fact]
         public void MotionEventAddsRowToEventListAndEventDB()
         {
             Connect(4);
