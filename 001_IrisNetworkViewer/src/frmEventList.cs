@@ -241,14 +241,17 @@ namespace IrisNetworkViewer {
         }
 
         /// <summary>
-        /// Polls once a second until the playback connection is up, then stops itself and starts
-        /// playback at dt on dvr.
+        /// Polls once a second until the playback connection is up, then disposes itself and
+        /// starts playback at dt on dvr. It also disposes itself once dvr is disconnected.
         /// </summary>
         private void tmr_Tick(object Sender, EventArgs e) {
             if (dvr.GetPBConnectState()) {
                 ((Timer)Sender).Enabled = false;
+                ((Timer)Sender).Dispose();
                 dvr.PlabackStart(dt);
                 MainForm.SetPBUnable();
+            } else if (!dvr.GetConnectState()) {
+                ((Timer)Sender).Dispose();
             }
         }
 
@@ -281,6 +284,11 @@ namespace IrisNetworkViewer {
         }
 
         private void cmsPB_Opening(object sender, CancelEventArgs e) {
+            // Without a selected row there is no event to play back: the menu stays closed.
+            if (lstSearchResult.SelectedItems.Count == 0) {
+                e.Cancel = true;
+                return;
+            }
             ListViewItem lvEvent = lstSearchResult.SelectedItems[0];
             DVR dvr = MainForm.GetDVRFromKey((string)lvEvent.SubItems[8].Text);
             if (dvr == null) {

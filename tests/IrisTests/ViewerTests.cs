@@ -429,6 +429,19 @@ namespace IrisTests
         }
 
         [Fact]
+        public void EventMenuStaysClosedWithoutASelectedRow()
+        {
+            Open("1[split]Site", "2[split]Front[split]k1[split]Front[split]127.0.0.1[split]9000[split]admin[split]1234");
+            main.AddEventLog(null, DateTime.Now, "Front", true, false, false, false, 30, DateTime.Now.ToString("yyMMdd HH:mm:ss"), "k1");
+            main.fel.Show();
+            ContextMenuStrip menu = (ContextMenuStrip)Field(main.fel, "cmsPB");
+
+            // A right-click beside the rows, none selected.
+            menu.Show((ListView)Field(main.fel, "lstSearchResult"), new Point(10, 100));
+            Assert.False(menu.Visible);
+        }
+
+        [Fact]
         public void TodaysEventsAreListedOnceAfterARestart()
         {
             string dir = Environment.CurrentDirectory + @"\EventDB\" + DateTime.Today.ToString("yyyy-MM-dd");
