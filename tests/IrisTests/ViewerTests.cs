@@ -134,6 +134,16 @@ namespace IrisTests
             return dvr;
         }
 
+        /// <summary>Connects a one-channel DVR and plays its recording back from its start.</summary>
+        DVR PlayBack()
+        {
+            DVR dvr = Connect(1, "2013-08-08T06:00:00/2013-08-08T06:10:00");
+            ((TabControl)Field(main, "tabMain")).SelectedIndex = 2;
+            Assert.True(StandIn.Wait(() => dvr.GetPBConnectState(), 10000), "playback link");
+            dvr.PlabackStart(new DateTime(2013, 8, 8, 6, 0, 0));
+            return dvr;
+        }
+
         static bool PlaysOn(StreamControl sc)
         {
             uint sec = sc.GetPlayingSec();
@@ -313,10 +323,7 @@ namespace IrisTests
         [Fact]
         public void SeparateViewSpeedNeverDropsBelowNormal()
         {
-            DVR dvr = Connect(1, "2013-08-08T06:00:00/2013-08-08T06:10:00");
-            ((TabControl)Field(main, "tabMain")).SelectedIndex = 2;
-            Assert.True(StandIn.Wait(() => dvr.GetPBConnectState(), 10000), "playback link");
-            dvr.PlabackStart(new DateTime(2013, 8, 8, 6, 0, 0));
+            DVR dvr = PlayBack();
             StreamControl sc = (StreamControl)Field(((Array)Field(dvr, "PBstreamControl")).GetValue(0), "control");
             Call(sc, "OnDoubleClick", EventArgs.Empty);
             SepView view = Application.OpenForms.OfType<SepView>().Single();
@@ -346,10 +353,7 @@ namespace IrisTests
         [Fact]
         public void PlaybackAudioStopsOnItsLinkAndALostLinkStopsPlayback()
         {
-            DVR dvr = Connect(1, "2013-08-08T06:00:00/2013-08-08T06:10:00");
-            ((TabControl)Field(main, "tabMain")).SelectedIndex = 2;
-            Assert.True(StandIn.Wait(() => dvr.GetPBConnectState(), 10000), "playback link");
-            dvr.PlabackStart(new DateTime(2013, 8, 8, 6, 0, 0));
+            DVR dvr = PlayBack();
             Func<object> control = () => Field(((Array)Field(dvr, "PBstreamControl")).GetValue(0), "control");
             Call(control(), "OnClick", EventArgs.Empty);
 
