@@ -796,7 +796,9 @@ namespace IrisTests
             };
             answer.Start();
 
-            // The converter is found beside the program, not in the current directory.
+            // The converter is found beside the program, not in the current directory. That is an
+            // empty folder that outlives the test: Mono's dialog opens the last one it showed.
+            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dialog")).FullName;
             string converter = Path.Combine(Application.StartupPath, "avc2avi.exe");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "avc2avi.exe"), converter, true);
             frmFilePlayer player = new frmFilePlayer();
