@@ -193,11 +193,11 @@ namespace IrisNetworkViewer
             ContextMenuStrip sn = (ContextMenuStrip)sender;
             if (lstSeqStream.Count == 0)
             {
-                lstSeqStream.Add(((StreamControl)sn.SourceControl));
+                lstSeqStream.Add((StreamControl)sn.SourceControl);
             }
             for (int i = 0; i < lstSeqStream.Count; i++)
             {
-                StreamControlTag SCT = (StreamControlTag)((Control)(lstSeqStream[i])).Tag;
+                StreamControlTag SCT = (StreamControlTag)lstSeqStream[i].Tag;
                 MainForm.pnlStream[SCT.pnlIdx].Controls.Remove(lstSeqStream[i]);
             }
 

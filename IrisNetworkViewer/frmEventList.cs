@@ -259,7 +259,7 @@ namespace IrisNetworkViewer {
             ListViewItem lvEvent = lstSearchResult.SelectedItems[0];
             // SubItems[8] is the DVR code and SubItems[7] the PB code, because of the column order
             // built when rows are loaded or added.
-            dvr = MainForm.GetDVRFromKey((string)lvEvent.SubItems[8].Text);
+            dvr = MainForm.GetDVRFromKey(lvEvent.SubItems[8].Text);
             if (dvr == null) {
                 return;
             }
@@ -268,7 +268,7 @@ namespace IrisNetworkViewer {
             }
             // ParseExact throws FormatException unless the PB code text matches this exact
             // pattern.
-            dt = DateTime.ParseExact((string)lvEvent.SubItems[7].Text, "yyMMdd HH:mm:ss", null);
+            dt = DateTime.ParseExact(lvEvent.SubItems[7].Text, "yyMMdd HH:mm:ss", null);
             // Without a playback connection, connect now and let a one-second timer start playback
             // once it is ready. With one, start at once.
             if (!dvr.GetPBConnectState()) {
@@ -290,7 +290,7 @@ namespace IrisNetworkViewer {
                 return;
             }
             ListViewItem lvEvent = lstSearchResult.SelectedItems[0];
-            DVR dvr = MainForm.GetDVRFromKey((string)lvEvent.SubItems[8].Text);
+            DVR dvr = MainForm.GetDVRFromKey(lvEvent.SubItems[8].Text);
             if (dvr == null) {
                 return;
             }

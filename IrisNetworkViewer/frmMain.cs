@@ -1375,7 +1375,7 @@ namespace IrisNetworkViewer
                 }
             }
 
-            frmEMap frm = new frmEMap((object)this, dvr);
+            frmEMap frm = new frmEMap(this, dvr);
             frm.Show();
         }
 
