@@ -988,9 +988,7 @@ namespace IrisNetworkViewer
             Node.ForeColor = Color.Red;
             Node.BackColor = Color.Yellow;
 
-            string strText = "";
-
-            strText = "Name: " + Node.Text;
+            string strText = "Name: " + Node.Text;
             strText += "\n\nURL: " + GetDVRIP();
             MainForm.SetLblInfo(strText);
             MainForm.SetSelectNode(Node);

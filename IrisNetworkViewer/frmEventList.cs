@@ -42,9 +42,6 @@ namespace IrisNetworkViewer {
             cmbLogDVR.SelectedIndex = 0;
             cmbSearchDVR.SelectedIndex = 0;
 
-            DirectoryInfo cDir = null;
-            cDir = new DirectoryInfo(EventDBDir.ToString());
-
             // Only today's events and logs are loaded at start-up.
             FileInfo file = new FileInfo(EventDBDir.FullName + @"\" + DateTime.Now.ToString("yyyy-MM-dd") + @"\" + @"EventLog.db");
             if (file.Exists) {
@@ -75,7 +72,6 @@ namespace IrisNetworkViewer {
             // so this moves its value and its handler reloads the rows instead of adding them again.
             dateSearchStart.MaxDate = dateSearchEnd.Value;
 
-            cDir = new DirectoryInfo(LogDBDir.ToString());
             file = new FileInfo(LogDBDir.ToString() + @"\" + DateTime.Now.ToString("yyyy-MM-dd") + @"\" + @"DVRLog.db");
             if (file.Exists) {
                 StreamReader log = new StreamReader(file.FullName, System.Text.Encoding.GetEncoding("utf-8"));

@@ -73,7 +73,7 @@ namespace IrisNetworkViewer
             // state in btnStreamRate_Click.
             StreamRate = 0.75;
             this.btnStreamRate.Tag = 4;
-            ProgramMessage msg = new ProgramMessage(ProgramMessage.Language.ENG);
+            new ProgramMessage(ProgramMessage.Language.ENG);
 
             pnl_xs = 4;
             pnl_ys = 4;
@@ -161,10 +161,7 @@ namespace IrisNetworkViewer
         {
             // The indexer throws KeyNotFoundException for an unknown key; null is returned only
             // for a stored null.
-            if (this.dicDVR[key] != null)
-                return this.dicDVR[key];
-            else
-                return null;
+            return this.dicDVR[key];
         }
 
         public void AddLog(string DVRName, string Log)
@@ -491,8 +488,6 @@ namespace IrisNetworkViewer
 
         public void SetPanelSize(int idx, int Width, int Height)
         {
-            PanelInfo pi = (PanelInfo)pnlStream[idx].Tag;
-
             // A zero size falls back to 320x240. This happens when the grid is narrower than 20
             // pixels plus one pixel per column.
             if (Width == 0)
@@ -541,9 +536,8 @@ namespace IrisNetworkViewer
             AudioChannel = dvr.GetSelectedStream();
 
             // Playback streams use a separate audio switch.
-            bool isPlaybackDVR = ((DVR.StreamControlTag)pi.sc.Tag).isPB;
-            isAudioPB = isPlaybackDVR;
-            if (isPlaybackDVR)
+            isAudioPB = ((DVR.StreamControlTag)pi.sc.Tag).isPB;
+            if (isAudioPB)
                 dvr.PBAudioSwitch(AudioChannel);
             else
                 dvr.AudioSwitch(AudioChannel);
@@ -829,12 +823,11 @@ namespace IrisNetworkViewer
                 return;
 
             int tag = (int)pb.Tag;
-            int ch = (int)pb.Tag;
 
             // Channel icons carry their channel in the Tag. The off image is 200 + (n-1)*5 and the
             // on image is one more. Integer division by 5 minus 39 gives the 1-based channel n:
             // tag 200 or 201 gives 1, and tag 275 or 276 gives 16.
-            ch = (ch / 5) - 39;
+            int ch = (tag / 5) - 39;
 
             // ch is 1-based, so ch equal to the channel count is still accepted. Icons above the
             // recorder's channel count are ignored.
@@ -899,9 +892,7 @@ namespace IrisNetworkViewer
 
 
             int tag = (int)pb.Tag;
-            int ch = (int)pb.Tag;
-
-            ch = (ch / 5) - 39;
+            int ch = (tag / 5) - 39;
 
             if (ch > dvr.GetChannelCount())
                 return;
@@ -1042,8 +1033,7 @@ namespace IrisNetworkViewer
                 InitToggle(1); //pb
 
                 // Opening the Search tab opens the playback connection on demand.
-                bool bConn = dvr.GetPBConnectState();
-                if (!bConn)
+                if (!dvr.GetPBConnectState())
                     dvr.PlaybackConnect();
 
                 this.chkPBIframe.Checked = dvr.GetPBIFrame();
@@ -1391,8 +1381,7 @@ namespace IrisNetworkViewer
             if (dvr == null)
                 return;
 
-            DateTime dt = new DateTime();
-            dt = this.mc.SelectionStart;
+            DateTime dt = this.mc.SelectionStart;
             // Hours for the chosen day arrive later through AddHourList.
             lstHour.Items.Clear();
             dvr.SendReqPlaybackDayInfo(dt);
@@ -1500,11 +1489,10 @@ namespace IrisNetworkViewer
             // Cells are numbered 1..9 row by row from the top-left. A click at (100, 20) is column
             // 2, row 1, which is cell 2.
             int actionVal = 3 * (cmdResultY - 1) + cmdResultX;
-            int actionResult = actionVal;
             // Cells map to direction codes clockwise from the top: top 0, top-right 1, right 2,
             // bottom-right 3, bottom 4, bottom-left 5, left 6, top-left 7. The center cell becomes
             // -1 and sends nothing.
-            switch (actionResult)
+            switch (actionVal)
             {
                 case 1:
                     actionVal = 7;
@@ -1811,14 +1799,7 @@ namespace IrisNetworkViewer
             if (dvr == null) return;
             
 
-            if (this.chkLiveIframe.Checked)
-            {
-                dvr.SetLiveIFrame(true);
-            }
-            else
-            {
-                dvr.SetLiveIFrame(false);
-            }
+            dvr.SetLiveIFrame(this.chkLiveIframe.Checked);
         }
         public void chkPBIframe_CheckedChanged(object sender, EventArgs e)
         {
@@ -1831,14 +1812,7 @@ namespace IrisNetworkViewer
             if (dvr == null) return;
 
 
-            if (this.chkPBIframe.Checked)
-            {
-                dvr.SetPBIFrame(true);
-            }
-            else
-            {
-                dvr.SetPBIFrame(false);
-            }
+            dvr.SetPBIFrame(this.chkPBIframe.Checked);
         }
     }
 }
