@@ -1242,7 +1242,7 @@ namespace IrisNetworkViewer
             int mask = 0;
             for (int i = 0; i < nChannel; i++)
             {
-                if (PBChannelOn[i] == true)
+                if (PBChannelOn[i])
                     mask |= 1 << i;
             }
 
@@ -1253,7 +1253,7 @@ namespace IrisNetworkViewer
             {
                 // Controls for all enabled channels are created before any panel is assigned. The
                 // next loop sets up only those that actually got a panel.
-                if (PBChannelOn[i] == true)
+                if (PBChannelOn[i])
                 {
                     PBstreamControl[i].control = new StreamControl();
                     PBstreamControl[i].control.InitializeMe(true, PBControl.getSessionID());
@@ -1266,7 +1266,7 @@ namespace IrisNetworkViewer
                 PanelInfo pi;
                 int pnlid = 0;
 
-                if (PBChannelOn[i] == true)
+                if (PBChannelOn[i])
                 {
                     if (MainForm.GetIdlePnlCount() == 0 && MainForm.PanelQueue.Count > 0)
                     {

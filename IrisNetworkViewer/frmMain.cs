@@ -206,11 +206,11 @@ namespace IrisNetworkViewer
         private void frmMain_Load(object sender, EventArgs e)
         {
             DirectoryInfo di0 = new DirectoryInfo(Environment.CurrentDirectory + "\\EventDB");
-            if (di0.Exists == false)
+            if (!di0.Exists)
                 di0.Create();
 
             DirectoryInfo di = new DirectoryInfo(Environment.CurrentDirectory + "\\LogDB");
-            if (di.Exists == false)
+            if (!di.Exists)
                 di.Create();
 
             // Must exist before the DVR.db loop, which registers each recorder name with it.
@@ -508,7 +508,7 @@ namespace IrisNetworkViewer
         {
             // Switching off uses the recorder, channel and link stored when audio was switched on,
             // not the current selection.
-            if ((bool)btnAudio.Tag == true)
+            if ((bool)btnAudio.Tag)
             {
                 btnAudio.BackColor = Color.White;
                 btnAudio.Tag = false;
@@ -1125,7 +1125,7 @@ namespace IrisNetworkViewer
 
             dvr.MicSwitch();
 
-            if ((bool)btnMic.Tag == true)
+            if ((bool)btnMic.Tag)
             {
                 btnMic.BackColor = Color.White;
                 btnMic.Tag = false;
@@ -1686,7 +1686,7 @@ namespace IrisNetworkViewer
 
         private void button1_Click(object sender, EventArgs e)
         {
-            if ((bool)btnExpand.Tag == true)
+            if ((bool)btnExpand.Tag)
             {
                 btnExpand.Tag = false;
                 this.scMainFrame.SplitterDistance = this.Width - 265;

@@ -1534,7 +1534,7 @@ namespace IrisNetworkViewer
                     // The (bool) unboxing needs a bool Tag on all 110 cells.
                     // SelectCH_Motion_SelectedIndexChanged sets these whenever a channel is
                     // selected.
-                    if ((bool)grdMotionArea.Rows[i].Cells[j].Tag == true)
+                    if ((bool)grdMotionArea.Rows[i].Cells[j].Tag)
                     {
                         motinfo.m_SETUP_EVENTREC_AREA[index, i, j] = 1;
                     }
@@ -1975,7 +1975,7 @@ namespace IrisNetworkViewer
             {
                 for (int j = 0; j < 11; j++)
                 {
-                    if ((bool)grdMotionArea.Rows[i].Cells[j].Tag != true)
+                    if (!(bool)grdMotionArea.Rows[i].Cells[j].Tag)
                     {
                         grdMotionArea.Rows[i].Cells[j].Tag = true;
                         grdMotionArea.Rows[i].Cells[j].Style.BackColor = Color.PaleGreen;
@@ -2001,7 +2001,7 @@ namespace IrisNetworkViewer
             {
                 for (int j = 0; j < 11; j++)
                 {
-                    if ((bool)grdMotionArea.Rows[i].Cells[j].Tag == true)
+                    if ((bool)grdMotionArea.Rows[i].Cells[j].Tag)
                     {
                         grdMotionArea.Rows[i].Cells[j].Tag = false;
                         grdMotionArea.Rows[i].Cells[j].Style.BackColor = Color.White;
@@ -2247,7 +2247,7 @@ namespace IrisNetworkViewer
                     {
                         start_col = 0;
                     }
-                    if ((bool)grdMotionArea.Rows[start_row].Cells[start_col].Tag == true)
+                    if ((bool)grdMotionArea.Rows[start_row].Cells[start_col].Tag)
                         continue;
                     
                     g.FillRectangle(new SolidBrush(Color.FromArgb(70, Color.Red)),
@@ -2291,7 +2291,7 @@ namespace IrisNetworkViewer
 
             Graphics g = Graphics.FromImage(picPreview.Image);
 
-            if ((bool)grdMotionArea.Rows[start_row].Cells[start_col].Tag == true)
+            if ((bool)grdMotionArea.Rows[start_row].Cells[start_col].Tag)
                 return;
 
             g.FillRectangle(new SolidBrush(Color.FromArgb(70, Color.Red)),
