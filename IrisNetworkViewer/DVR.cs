@@ -137,7 +137,7 @@ namespace IrisNetworkViewer
             m_Port = port;
 
             SelectedPanelIdx = -1;
-            SelectedPanelType = 0;
+            SelectedPanelType = (int)DVRType.Live;
 
             IPAddress[] ipv4 = Dns.GetHostAddresses(ip);
             m_Ip = ipv4[0].ToString();
@@ -1195,7 +1195,7 @@ namespace IrisNetworkViewer
         /// recolours the panel last selected through any other recorder.
         /// </summary>
         public static int SelectedPanelIdx = -1;
-        public static int SelectedPanelType = 0;
+        public static int SelectedPanelType = (int)DVRType.Live;
 
         //PLAYBACK VARIABLE
         private bool isPBOn = false;

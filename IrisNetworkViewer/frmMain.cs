@@ -663,7 +663,7 @@ namespace IrisNetworkViewer
             dvr.Stop();
 
             // Resets every channel icon in both tabs to off.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < ChannelCount; i++)
             {
                 PictureBox pb = this.Controls.Find("picPBChannel" + (i + 1).ToString(), true)[0] as PictureBox;
                 PictureBox pb2 = this.Controls.Find("picLiveChannel" + (i + 1).ToString(), true)[0] as PictureBox;
@@ -734,7 +734,7 @@ namespace IrisNetworkViewer
             }
         }
 
-        public void InitToggle(int type)
+        public void InitToggle(DVR.DVRType type)
         {
             TreeNode Node = trvConnect.SelectedNode;
 
@@ -748,18 +748,18 @@ namespace IrisNetworkViewer
 
             bool[] Channels;
 
-            // type 0 reads live state; any other value reads playback state. Channels must hold at
+            // Live reads live state; any other type reads playback state. Channels must hold at
             // least 16 entries.
-            if (type == 0)
+            if (type == DVR.DVRType.Live)
                 Channels = dvr.GetAllLiveChannelState();
             else
                 Channels = dvr.GetAllPBChannelState();
 
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < ChannelCount; i++)
             {
                 PictureBox pb;
 
-                if (type == 0)
+                if (type == DVR.DVRType.Live)
                     pb = this.Controls.Find("picLiveChannel" + (i + 1).ToString(), true)[0] as PictureBox;
                 else
                     pb = this.Controls.Find("picPBChannel" + (i + 1).ToString(), true)[0] as PictureBox;
@@ -1018,7 +1018,7 @@ namespace IrisNetworkViewer
             }
             else if (idx == 1)
             {
-                InitToggle(0);
+                InitToggle(DVR.DVRType.Live);
 
                 if (dvr.GetLiveState())
                     btnLiveStop.Enabled = true;
@@ -1030,7 +1030,7 @@ namespace IrisNetworkViewer
             }
             else if (idx == 2)
             {
-                InitToggle(1); //pb
+                InitToggle(DVR.DVRType.PB);
 
                 // Opening the Search tab opens the playback connection on demand.
                 if (!dvr.GetPBConnectState())
