@@ -322,7 +322,7 @@ namespace IrisNetworkViewer
             this.btnExpand.TabIndex = 32;
             this.btnExpand.Text = ">";
             this.btnExpand.UseVisualStyleBackColor = true;
-            this.btnExpand.Click += new System.EventHandler(this.button1_Click);
+            this.btnExpand.Click += new System.EventHandler(this.btnExpand_Click);
             // 
             // btnDownload
             // 

@@ -219,7 +219,7 @@ namespace IrisNetworkViewer
 
             FormAutoSizing();
 
-            // Leaves about 265 pixels for the right pane. button1_Click restores the pane with the
+            // Leaves about 265 pixels for the right pane. btnExpand_Click restores the pane with the
             // same width.
             scMainFrame.SplitterDistance = this.Width - 265;
 
@@ -1684,7 +1684,7 @@ namespace IrisNetworkViewer
             picFocus.Image = Properties.Resources.focus_default;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnExpand_Click(object sender, EventArgs e)
         {
             if ((bool)btnExpand.Tag)
             {

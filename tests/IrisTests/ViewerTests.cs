@@ -646,10 +646,10 @@ namespace IrisTests
 
             // Expand hides the side pane: the grid widens and its cells with it; reduce brings it back.
             int narrow = grid.Width;
-            Call(main, "button1_Click", main, EventArgs.Empty);
+            Call(main, "btnExpand_Click", main, EventArgs.Empty);
             Assert.InRange(grid.Width, narrow + 200, int.MaxValue);
             cells(0.75);
-            Call(main, "button1_Click", main, EventArgs.Empty);
+            Call(main, "btnExpand_Click", main, EventArgs.Empty);
             Assert.Equal(narrow, grid.Width);
 
             Call(main, "btnStreamRate_Click", main, EventArgs.Empty);
