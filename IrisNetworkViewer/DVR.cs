@@ -201,8 +201,8 @@ namespace IrisNetworkViewer
                 MainForm.pnlStream[SCT.pnlIdx].Controls.Remove(lstSeqStream[i]);
             }
 
-            frmMaximum TextOut = new frmMaximum(lstSeqStream, MainForm, cmsSeq);
-            TextOut.Show();
+            frmMaximum frm = new frmMaximum(lstSeqStream, MainForm, cmsSeq);
+            frm.Show();
         }
 
         public void AddLog(string Log)
@@ -628,12 +628,12 @@ namespace IrisNetworkViewer
                     streamControl[i].SepMode = false;
                     // Row i of the camera-ID table (16 bytes) is decoded with the system ANSI code
                     // page to give the caption for this channel.
-                    byte[] tcboCamID = new byte[nMaxChannel];
+                    byte[] camID = new byte[nMaxChannel];
                     for (int j = 0; j < nMaxChannel; j++)
                     {
-                        tcboCamID[j] = opt.GetCameraInfo().m_SETUP_CAMID[i, j];
+                        camID[j] = opt.GetCameraInfo().m_SETUP_CAMID[i, j];
                     }
-                    streamControl[i].control.SetCamID(System.Text.Encoding.Default.GetString(tcboCamID));
+                    streamControl[i].control.SetCamID(System.Text.Encoding.Default.GetString(camID));
 
                     pi = (PanelInfo)MainForm.pnlStream[pnlid].Tag;
                     pi.isUse = true;
@@ -1300,12 +1300,12 @@ namespace IrisNetworkViewer
                         PBstreamControl[i].control.DoubleClick += new EventHandler(PBStreamControl_DoubleClick);
                         PBstreamControl[i].control.Tag = tmpSCT;
                         PBstreamControl[i].control.StartThread();
-                        byte[] tcboCamID = new byte[nMaxChannel];
+                        byte[] camID = new byte[nMaxChannel];
                         for (int j = 0; j < nMaxChannel; j++)
                         {
-                            tcboCamID[j] = opt.GetCameraInfo().m_SETUP_CAMID[i, j];
+                            camID[j] = opt.GetCameraInfo().m_SETUP_CAMID[i, j];
                         }
-                        PBstreamControl[i].control.SetCamID(System.Text.Encoding.Default.GetString(tcboCamID));
+                        PBstreamControl[i].control.SetCamID(System.Text.Encoding.Default.GetString(camID));
 
                         PBstreamControl[i].inUse = true;
 

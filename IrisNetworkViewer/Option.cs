@@ -89,9 +89,9 @@ namespace IrisNetworkViewer
             return caminfo;
         }
 
-        public void SetCameraInfo(CameraInfo displayInfo)
+        public void SetCameraInfo(CameraInfo cameraInfo)
         {
-            caminfo = displayInfo;
+            caminfo = cameraInfo;
         }
 
         public RecordInfo GetRecordInfo()
@@ -99,9 +99,9 @@ namespace IrisNetworkViewer
             return recinfo;
         }
 
-        public void SetRecordInfo(RecordInfo displayInfo)
+        public void SetRecordInfo(RecordInfo recordInfo)
         {
-            recinfo = displayInfo;
+            recinfo = recordInfo;
         }
 
         public MotionInfo GetMotionInfo()
@@ -109,9 +109,9 @@ namespace IrisNetworkViewer
             return motinfo;
         }
 
-        public void SetMotionInfo(MotionInfo displayInfo)
+        public void SetMotionInfo(MotionInfo motionInfo)
         {
-            motinfo = displayInfo;
+            motinfo = motionInfo;
         }
 
         public EventInfo GetEventInfo()
@@ -119,9 +119,9 @@ namespace IrisNetworkViewer
             return evtinfo;
         }
 
-        public void SetEventInfo(EventInfo displayInfo)
+        public void SetEventInfo(EventInfo eventInfo)
         {
-            evtinfo = displayInfo;
+            evtinfo = eventInfo;
         }
 
         public WeeklyInfo GetWeeklyInfo()
@@ -129,9 +129,9 @@ namespace IrisNetworkViewer
             return weekinfo;
         }
 
-        public void SetWeeklyInfo(WeeklyInfo displayInfo)
+        public void SetWeeklyInfo(WeeklyInfo weeklyInfo)
         {
-            weekinfo = displayInfo;
+            weekinfo = weeklyInfo;
         }
 
         public MonthlyInfo GetMonthlyInfo()
@@ -139,9 +139,9 @@ namespace IrisNetworkViewer
             return monthinfo;
         }
 
-        public void SetMonthlyInfo(MonthlyInfo displayInfo)
+        public void SetMonthlyInfo(MonthlyInfo monthlyInfo)
         {
-            monthinfo = displayInfo;
+            monthinfo = monthlyInfo;
         }
 
         public HDDInfo GetHDDInfo()
@@ -149,9 +149,9 @@ namespace IrisNetworkViewer
             return hddinfo;
         }
 
-        public void SetHDDInfo(HDDInfo displayInfo)
+        public void SetHDDInfo(HDDInfo hddInfo)
         {
-            hddinfo = displayInfo;
+            hddinfo = hddInfo;
         }
 
         public SubUserInfo GetSubUserInfo()
@@ -159,9 +159,9 @@ namespace IrisNetworkViewer
             return subinfo;
         }
 
-        public void SetSubUserInfo(SubUserInfo displayInfo)
+        public void SetSubUserInfo(SubUserInfo subUserInfo)
         {
-            subinfo = displayInfo;
+            subinfo = subUserInfo;
         }
 
         public void GetAllInfo()

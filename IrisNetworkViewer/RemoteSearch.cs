@@ -197,9 +197,9 @@ namespace IrisNetworkViewer
 
             // Streams are stopped and any earlier playback is ended before a new start request.
             commandControl1.SendReqPlaybackStop();
-            int time = 15;
+            int mask = 15;
 
-            commandControl1.SendReqPlaybackStart(new DateTime(2013, 8, 8, 6, 0, 0), time);
+            commandControl1.SendReqPlaybackStart(new DateTime(2013, 8, 8, 6, 0, 0), mask);
 
             // Modal box: the streams are reset only after it is dismissed.
             MessageBox.Show("" + commandControl1.getSessionID());
