@@ -27,16 +27,16 @@ namespace IrisNetworkViewer
         }
 
         /// <summary>
-        /// sender must be the DVR, and scControl a StreamControl whose Tag is a
+        /// dvr must be the DVR, and scControl a StreamControl whose Tag is a
         /// DVR.StreamControlTag; any other type throws on the cast.
         /// </summary>
-        public SepView(Object sender, Object scControl, int index)
+        public SepView(Object dvr, Object scControl, int index)
         {
             // Set first: SizeChanged, which sizes it, can fire inside InitializeComponent.
             scontrol = (StreamControl)scControl;
             InitializeComponent();
 
-            parent = (DVR)sender;
+            parent = (DVR)dvr;
             sct = (DVR.StreamControlTag)scontrol.Tag;
             // The speed buttons are for playback; a click on the stream hides or shows them.
             btnFast.Visible = btnSlow.Visible = sct.isPB;

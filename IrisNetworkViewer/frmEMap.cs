@@ -14,10 +14,10 @@ namespace IrisNetworkViewer
         private frmMain MainForm;
         private List<StreamControl> lstStream = new List<StreamControl>();
 
-        public frmEMap(object sender, DVR dvr)
+        public frmEMap(object mainForm, DVR dvr)
         {
             InitializeComponent();
-            this.MainForm = (frmMain)sender;
+            this.MainForm = (frmMain)mainForm;
             this.Text = "E-Map: " + dvr.GetDVRName();
 
             for (int i = 0; i < dvr.GetChannelCount(); i++)

@@ -99,15 +99,15 @@ namespace IrisNetworkViewer
 
         private void FolderOpen()
         {
-            FolderBrowserDialog ofd = new FolderBrowserDialog();
+            FolderBrowserDialog fbd = new FolderBrowserDialog();
             try
             {
-                if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (fbd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
 					int chanel = 0;
                     Dictionary<int, Queue<FileInfo>> AllFiles = new Dictionary<int, Queue<FileInfo>>();
 
-                    string path = ofd.SelectedPath;
+                    string path = fbd.SelectedPath;
                     // Each immediate subfolder becomes one channel, numbered from 0 in the order
                     // GetDirectories returns; deeper folders are not read.
                     string[] ChanelDirectories = Directory.GetDirectories(path);
@@ -166,7 +166,7 @@ namespace IrisNetworkViewer
             }
             finally
             {
-                ofd.Dispose();
+                fbd.Dispose();
             }
 
         }
