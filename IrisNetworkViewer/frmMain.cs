@@ -941,11 +941,9 @@ namespace IrisNetworkViewer
             if (lstHour.SelectedItem == null || lstMinute.SelectedItem == null)
                 return;
 
-            DateTime dt;
-            DateTime dt2 = this.mc.SelectionStart;
             // Hour and minute items must be ints here. The no-data marker is a string and would
             // fail the cast.
-            dt = new DateTime(dt2.Year, this.mc.SelectionStart.Month, this.mc.SelectionStart.Day, (int)lstHour.SelectedItem, (int)lstMinute.SelectedItem, 0);
+            DateTime dt = new DateTime(this.mc.SelectionStart.Year, this.mc.SelectionStart.Month, this.mc.SelectionStart.Day, (int)lstHour.SelectedItem, (int)lstMinute.SelectedItem, 0);
             this.SetPBUnable();
             dvr.PlabackStart(dt);
         }
@@ -1211,9 +1209,7 @@ namespace IrisNetworkViewer
             if (lstHour.SelectedItem.ToString() == ProgramMessage.GetMessage((int)ProgramMessage.Idx.NoData))
                 return; // noData
 
-            DateTime dt;
-            DateTime dt2 = this.mc.SelectionStart;
-            dt = new DateTime(dt2.Year, this.mc.SelectionStart.Month, this.mc.SelectionStart.Day, (int)lstHour.SelectedItem, 0, 0);
+            DateTime dt = new DateTime(this.mc.SelectionStart.Year, this.mc.SelectionStart.Month, this.mc.SelectionStart.Day, (int)lstHour.SelectedItem, 0, 0);
             // Minutes for the chosen hour arrive later through AddMinuteList.
             lstMinute.Items.Clear();
             dvr.SendReqPlaybackHourInfo(dt);
