@@ -137,7 +137,7 @@ namespace IrisNetworkViewer
             m_Port = port;
 
             SelectedPanelIdx = -1;
-            SelectedPanelType = 0;
+            SelectedPanelType = (int)DVRType.Live;
 
             IPAddress[] ipv4 = Dns.GetHostAddresses(ip);
             m_Ip = ipv4[0].ToString();
@@ -193,16 +193,16 @@ namespace IrisNetworkViewer
             ContextMenuStrip sn = (ContextMenuStrip)sender;
             if (lstSeqStream.Count == 0)
             {
-                lstSeqStream.Add(((StreamControl)sn.SourceControl));
+                lstSeqStream.Add((StreamControl)sn.SourceControl);
             }
             for (int i = 0; i < lstSeqStream.Count; i++)
             {
-                StreamControlTag SCT = (StreamControlTag)((Control)(lstSeqStream[i])).Tag;
+                StreamControlTag SCT = (StreamControlTag)lstSeqStream[i].Tag;
                 MainForm.pnlStream[SCT.pnlIdx].Controls.Remove(lstSeqStream[i]);
             }
 
-            frmMaximum TextOut = new frmMaximum(lstSeqStream, MainForm, cmsSeq);
-            TextOut.Show();
+            frmMaximum frm = new frmMaximum(lstSeqStream, MainForm, cmsSeq);
+            frm.Show();
         }
 
         public void AddLog(string Log)
@@ -628,12 +628,12 @@ namespace IrisNetworkViewer
                     streamControl[i].SepMode = false;
                     // Row i of the camera-ID table (16 bytes) is decoded with the system ANSI code
                     // page to give the caption for this channel.
-                    byte[] tcboCamID = new byte[nMaxChannel];
+                    byte[] camID = new byte[nMaxChannel];
                     for (int j = 0; j < nMaxChannel; j++)
                     {
-                        tcboCamID[j] = opt.GetCameraInfo().m_SETUP_CAMID[i, j];
+                        camID[j] = opt.GetCameraInfo().m_SETUP_CAMID[i, j];
                     }
-                    streamControl[i].control.SetCamID(System.Text.Encoding.Default.GetString(tcboCamID));
+                    streamControl[i].control.SetCamID(System.Text.Encoding.Default.GetString(camID));
 
                     pi = (PanelInfo)MainForm.pnlStream[pnlid].Tag;
                     pi.isUse = true;
@@ -988,9 +988,7 @@ namespace IrisNetworkViewer
             Node.ForeColor = Color.Red;
             Node.BackColor = Color.Yellow;
 
-            string strText = "";
-
-            strText = "Name: " + Node.Text;
+            string strText = "Name: " + Node.Text;
             strText += "\n\nURL: " + GetDVRIP();
             MainForm.SetLblInfo(strText);
             MainForm.SetSelectNode(Node);
@@ -1197,7 +1195,7 @@ namespace IrisNetworkViewer
         /// recolours the panel last selected through any other recorder.
         /// </summary>
         public static int SelectedPanelIdx = -1;
-        public static int SelectedPanelType = 0;
+        public static int SelectedPanelType = (int)DVRType.Live;
 
         //PLAYBACK VARIABLE
         private bool isPBOn = false;
@@ -1244,7 +1242,7 @@ namespace IrisNetworkViewer
             int mask = 0;
             for (int i = 0; i < nChannel; i++)
             {
-                if (PBChannelOn[i] == true)
+                if (PBChannelOn[i])
                     mask |= 1 << i;
             }
 
@@ -1255,7 +1253,7 @@ namespace IrisNetworkViewer
             {
                 // Controls for all enabled channels are created before any panel is assigned. The
                 // next loop sets up only those that actually got a panel.
-                if (PBChannelOn[i] == true)
+                if (PBChannelOn[i])
                 {
                     PBstreamControl[i].control = new StreamControl();
                     PBstreamControl[i].control.InitializeMe(true, PBControl.getSessionID());
@@ -1268,7 +1266,7 @@ namespace IrisNetworkViewer
                 PanelInfo pi;
                 int pnlid = 0;
 
-                if (PBChannelOn[i] == true)
+                if (PBChannelOn[i])
                 {
                     if (MainForm.GetIdlePnlCount() == 0 && MainForm.PanelQueue.Count > 0)
                     {
@@ -1302,12 +1300,12 @@ namespace IrisNetworkViewer
                         PBstreamControl[i].control.DoubleClick += new EventHandler(PBStreamControl_DoubleClick);
                         PBstreamControl[i].control.Tag = tmpSCT;
                         PBstreamControl[i].control.StartThread();
-                        byte[] tcboCamID = new byte[nMaxChannel];
+                        byte[] camID = new byte[nMaxChannel];
                         for (int j = 0; j < nMaxChannel; j++)
                         {
-                            tcboCamID[j] = opt.GetCameraInfo().m_SETUP_CAMID[i, j];
+                            camID[j] = opt.GetCameraInfo().m_SETUP_CAMID[i, j];
                         }
-                        PBstreamControl[i].control.SetCamID(System.Text.Encoding.Default.GetString(tcboCamID));
+                        PBstreamControl[i].control.SetCamID(System.Text.Encoding.Default.GetString(camID));
 
                         PBstreamControl[i].inUse = true;
 

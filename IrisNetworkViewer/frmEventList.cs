@@ -42,9 +42,6 @@ namespace IrisNetworkViewer {
             cmbLogDVR.SelectedIndex = 0;
             cmbSearchDVR.SelectedIndex = 0;
 
-            DirectoryInfo cDir = null;
-            cDir = new DirectoryInfo(EventDBDir.ToString());
-
             // Only today's events and logs are loaded at start-up.
             FileInfo file = new FileInfo(EventDBDir.FullName + @"\" + DateTime.Now.ToString("yyyy-MM-dd") + @"\" + @"EventLog.db");
             if (file.Exists) {
@@ -75,7 +72,6 @@ namespace IrisNetworkViewer {
             // so this moves its value and its handler reloads the rows instead of adding them again.
             dateSearchStart.MaxDate = dateSearchEnd.Value;
 
-            cDir = new DirectoryInfo(LogDBDir.ToString());
             file = new FileInfo(LogDBDir.ToString() + @"\" + DateTime.Now.ToString("yyyy-MM-dd") + @"\" + @"DVRLog.db");
             if (file.Exists) {
                 StreamReader log = new StreamReader(file.FullName, System.Text.Encoding.GetEncoding("utf-8"));
@@ -259,7 +255,7 @@ namespace IrisNetworkViewer {
             ListViewItem lvEvent = lstSearchResult.SelectedItems[0];
             // SubItems[8] is the DVR code and SubItems[7] the PB code, because of the column order
             // built when rows are loaded or added.
-            dvr = MainForm.GetDVRFromKey((string)lvEvent.SubItems[8].Text);
+            dvr = MainForm.GetDVRFromKey(lvEvent.SubItems[8].Text);
             if (dvr == null) {
                 return;
             }
@@ -268,7 +264,7 @@ namespace IrisNetworkViewer {
             }
             // ParseExact throws FormatException unless the PB code text matches this exact
             // pattern.
-            dt = DateTime.ParseExact((string)lvEvent.SubItems[7].Text, "yyMMdd HH:mm:ss", null);
+            dt = DateTime.ParseExact(lvEvent.SubItems[7].Text, "yyMMdd HH:mm:ss", null);
             // Without a playback connection, connect now and let a one-second timer start playback
             // once it is ready. With one, start at once.
             if (!dvr.GetPBConnectState()) {
@@ -290,7 +286,7 @@ namespace IrisNetworkViewer {
                 return;
             }
             ListViewItem lvEvent = lstSearchResult.SelectedItems[0];
-            DVR dvr = MainForm.GetDVRFromKey((string)lvEvent.SubItems[8].Text);
+            DVR dvr = MainForm.GetDVRFromKey(lvEvent.SubItems[8].Text);
             if (dvr == null) {
                 return;
             }

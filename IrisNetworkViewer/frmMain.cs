@@ -73,7 +73,7 @@ namespace IrisNetworkViewer
             // state in btnStreamRate_Click.
             StreamRate = 0.75;
             this.btnStreamRate.Tag = 4;
-            ProgramMessage msg = new ProgramMessage(ProgramMessage.Language.ENG);
+            new ProgramMessage(ProgramMessage.Language.ENG);
 
             pnl_xs = 4;
             pnl_ys = 4;
@@ -161,10 +161,7 @@ namespace IrisNetworkViewer
         {
             // The indexer throws KeyNotFoundException for an unknown key; null is returned only
             // for a stored null.
-            if (this.dicDVR[key] != null)
-                return this.dicDVR[key];
-            else
-                return null;
+            return this.dicDVR[key];
         }
 
         public void AddLog(string DVRName, string Log)
@@ -209,11 +206,11 @@ namespace IrisNetworkViewer
         private void frmMain_Load(object sender, EventArgs e)
         {
             DirectoryInfo di0 = new DirectoryInfo(Environment.CurrentDirectory + "\\EventDB");
-            if (di0.Exists == false)
+            if (!di0.Exists)
                 di0.Create();
 
             DirectoryInfo di = new DirectoryInfo(Environment.CurrentDirectory + "\\LogDB");
-            if (di.Exists == false)
+            if (!di.Exists)
                 di.Create();
 
             // Must exist before the DVR.db loop, which registers each recorder name with it.
@@ -222,7 +219,7 @@ namespace IrisNetworkViewer
 
             FormAutoSizing();
 
-            // Leaves about 265 pixels for the right pane. button1_Click restores the pane with the
+            // Leaves about 265 pixels for the right pane. btnExpand_Click restores the pane with the
             // same width.
             scMainFrame.SplitterDistance = this.Width - 265;
 
@@ -491,8 +488,6 @@ namespace IrisNetworkViewer
 
         public void SetPanelSize(int idx, int Width, int Height)
         {
-            PanelInfo pi = (PanelInfo)pnlStream[idx].Tag;
-
             // A zero size falls back to 320x240. This happens when the grid is narrower than 20
             // pixels plus one pixel per column.
             if (Width == 0)
@@ -513,7 +508,7 @@ namespace IrisNetworkViewer
         {
             // Switching off uses the recorder, channel and link stored when audio was switched on,
             // not the current selection.
-            if ((bool)btnAudio.Tag == true)
+            if ((bool)btnAudio.Tag)
             {
                 btnAudio.BackColor = Color.White;
                 btnAudio.Tag = false;
@@ -541,9 +536,8 @@ namespace IrisNetworkViewer
             AudioChannel = dvr.GetSelectedStream();
 
             // Playback streams use a separate audio switch.
-            bool isPlaybackDVR = ((DVR.StreamControlTag)pi.sc.Tag).isPB;
-            isAudioPB = isPlaybackDVR;
-            if (isPlaybackDVR)
+            isAudioPB = ((DVR.StreamControlTag)pi.sc.Tag).isPB;
+            if (isAudioPB)
                 dvr.PBAudioSwitch(AudioChannel);
             else
                 dvr.AudioSwitch(AudioChannel);
@@ -669,7 +663,7 @@ namespace IrisNetworkViewer
             dvr.Stop();
 
             // Resets every channel icon in both tabs to off.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < ChannelCount; i++)
             {
                 PictureBox pb = this.Controls.Find("picPBChannel" + (i + 1).ToString(), true)[0] as PictureBox;
                 PictureBox pb2 = this.Controls.Find("picLiveChannel" + (i + 1).ToString(), true)[0] as PictureBox;
@@ -740,7 +734,7 @@ namespace IrisNetworkViewer
             }
         }
 
-        public void InitToggle(int type)
+        public void InitToggle(DVR.DVRType type)
         {
             TreeNode Node = trvConnect.SelectedNode;
 
@@ -754,18 +748,18 @@ namespace IrisNetworkViewer
 
             bool[] Channels;
 
-            // type 0 reads live state; any other value reads playback state. Channels must hold at
+            // Live reads live state; any other type reads playback state. Channels must hold at
             // least 16 entries.
-            if (type == 0)
+            if (type == DVR.DVRType.Live)
                 Channels = dvr.GetAllLiveChannelState();
             else
                 Channels = dvr.GetAllPBChannelState();
 
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < ChannelCount; i++)
             {
                 PictureBox pb;
 
-                if (type == 0)
+                if (type == DVR.DVRType.Live)
                     pb = this.Controls.Find("picLiveChannel" + (i + 1).ToString(), true)[0] as PictureBox;
                 else
                     pb = this.Controls.Find("picPBChannel" + (i + 1).ToString(), true)[0] as PictureBox;
@@ -829,12 +823,11 @@ namespace IrisNetworkViewer
                 return;
 
             int tag = (int)pb.Tag;
-            int ch = (int)pb.Tag;
 
             // Channel icons carry their channel in the Tag. The off image is 200 + (n-1)*5 and the
             // on image is one more. Integer division by 5 minus 39 gives the 1-based channel n:
             // tag 200 or 201 gives 1, and tag 275 or 276 gives 16.
-            ch = (ch / 5) - 39;
+            int ch = (tag / 5) - 39;
 
             // ch is 1-based, so ch equal to the channel count is still accepted. Icons above the
             // recorder's channel count are ignored.
@@ -899,9 +892,7 @@ namespace IrisNetworkViewer
 
 
             int tag = (int)pb.Tag;
-            int ch = (int)pb.Tag;
-
-            ch = (ch / 5) - 39;
+            int ch = (tag / 5) - 39;
 
             if (ch > dvr.GetChannelCount())
                 return;
@@ -950,11 +941,9 @@ namespace IrisNetworkViewer
             if (lstHour.SelectedItem == null || lstMinute.SelectedItem == null)
                 return;
 
-            DateTime dt;
-            DateTime dt2 = this.mc.SelectionStart;
             // Hour and minute items must be ints here. The no-data marker is a string and would
             // fail the cast.
-            dt = new DateTime(dt2.Year, this.mc.SelectionStart.Month, this.mc.SelectionStart.Day, (int)lstHour.SelectedItem, (int)lstMinute.SelectedItem, 0);
+            DateTime dt = new DateTime(this.mc.SelectionStart.Year, this.mc.SelectionStart.Month, this.mc.SelectionStart.Day, (int)lstHour.SelectedItem, (int)lstMinute.SelectedItem, 0);
             this.SetPBUnable();
             dvr.PlabackStart(dt);
         }
@@ -1027,7 +1016,7 @@ namespace IrisNetworkViewer
             }
             else if (idx == 1)
             {
-                InitToggle(0);
+                InitToggle(DVR.DVRType.Live);
 
                 if (dvr.GetLiveState())
                     btnLiveStop.Enabled = true;
@@ -1039,11 +1028,10 @@ namespace IrisNetworkViewer
             }
             else if (idx == 2)
             {
-                InitToggle(1); //pb
+                InitToggle(DVR.DVRType.PB);
 
                 // Opening the Search tab opens the playback connection on demand.
-                bool bConn = dvr.GetPBConnectState();
-                if (!bConn)
+                if (!dvr.GetPBConnectState())
                     dvr.PlaybackConnect();
 
                 this.chkPBIframe.Checked = dvr.GetPBIFrame();
@@ -1135,7 +1123,7 @@ namespace IrisNetworkViewer
 
             dvr.MicSwitch();
 
-            if ((bool)btnMic.Tag == true)
+            if ((bool)btnMic.Tag)
             {
                 btnMic.BackColor = Color.White;
                 btnMic.Tag = false;
@@ -1221,9 +1209,7 @@ namespace IrisNetworkViewer
             if (lstHour.SelectedItem.ToString() == ProgramMessage.GetMessage((int)ProgramMessage.Idx.NoData))
                 return; // noData
 
-            DateTime dt;
-            DateTime dt2 = this.mc.SelectionStart;
-            dt = new DateTime(dt2.Year, this.mc.SelectionStart.Month, this.mc.SelectionStart.Day, (int)lstHour.SelectedItem, 0, 0);
+            DateTime dt = new DateTime(this.mc.SelectionStart.Year, this.mc.SelectionStart.Month, this.mc.SelectionStart.Day, (int)lstHour.SelectedItem, 0, 0);
             // Minutes for the chosen hour arrive later through AddMinuteList.
             lstMinute.Items.Clear();
             dvr.SendReqPlaybackHourInfo(dt);
@@ -1375,7 +1361,7 @@ namespace IrisNetworkViewer
                 }
             }
 
-            frmEMap frm = new frmEMap((object)this, dvr);
+            frmEMap frm = new frmEMap(this, dvr);
             frm.Show();
         }
 
@@ -1391,8 +1377,7 @@ namespace IrisNetworkViewer
             if (dvr == null)
                 return;
 
-            DateTime dt = new DateTime();
-            dt = this.mc.SelectionStart;
+            DateTime dt = this.mc.SelectionStart;
             // Hours for the chosen day arrive later through AddHourList.
             lstHour.Items.Clear();
             dvr.SendReqPlaybackDayInfo(dt);
@@ -1500,11 +1485,10 @@ namespace IrisNetworkViewer
             // Cells are numbered 1..9 row by row from the top-left. A click at (100, 20) is column
             // 2, row 1, which is cell 2.
             int actionVal = 3 * (cmdResultY - 1) + cmdResultX;
-            int actionResult = actionVal;
             // Cells map to direction codes clockwise from the top: top 0, top-right 1, right 2,
             // bottom-right 3, bottom 4, bottom-left 5, left 6, top-left 7. The center cell becomes
             // -1 and sends nothing.
-            switch (actionResult)
+            switch (actionVal)
             {
                 case 1:
                     actionVal = 7;
@@ -1696,9 +1680,9 @@ namespace IrisNetworkViewer
             picFocus.Image = Properties.Resources.focus_default;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnExpand_Click(object sender, EventArgs e)
         {
-            if ((bool)btnExpand.Tag == true)
+            if ((bool)btnExpand.Tag)
             {
                 btnExpand.Tag = false;
                 this.scMainFrame.SplitterDistance = this.Width - 265;
@@ -1811,14 +1795,7 @@ namespace IrisNetworkViewer
             if (dvr == null) return;
             
 
-            if (this.chkLiveIframe.Checked)
-            {
-                dvr.SetLiveIFrame(true);
-            }
-            else
-            {
-                dvr.SetLiveIFrame(false);
-            }
+            dvr.SetLiveIFrame(this.chkLiveIframe.Checked);
         }
         public void chkPBIframe_CheckedChanged(object sender, EventArgs e)
         {
@@ -1831,14 +1808,7 @@ namespace IrisNetworkViewer
             if (dvr == null) return;
 
 
-            if (this.chkPBIframe.Checked)
-            {
-                dvr.SetPBIFrame(true);
-            }
-            else
-            {
-                dvr.SetPBIFrame(false);
-            }
+            dvr.SetPBIFrame(this.chkPBIframe.Checked);
         }
     }
 }
