@@ -47,6 +47,7 @@ namespace IrisNetworkViewer
         /// <summary>
         /// This is the per-slot state for one live or playback stream. The control, an optional
         /// separate window, and flags for separate-window mode, use, playback and pause.
+        /// Value type, so setting inUse on a copy leaves the original unchanged.
         /// </summary>
         public struct streamControlPack
         {
