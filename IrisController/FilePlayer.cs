@@ -46,16 +46,16 @@ namespace IrisController
         /// 0..Count-1 because they are read by index. isChange false starts from scratch; true
         /// moves every channel to its next file and starts playing.
         /// </summary>
-        public void initialize(Dictionary<int, Queue<FileInfo>> playDictionary, int WIdth, int Height, bool isChange)
+        public void initialize(Dictionary<int, Queue<FileInfo>> playDictionary, int Width, int Height, bool isChange)
         {
             // Stays hidden while the grid is rebuilt and is shown again once every streamer has
             // been placed.
             this.Hide();
 
-            this.Width = WIdth;
+            this.Width = Width;
             this.Height = Height;
 
-            saveWidth = WIdth;
+            saveWidth = Width;
             saveHeight = Height;
 
             if (!isChange)
