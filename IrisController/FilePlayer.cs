@@ -87,7 +87,7 @@ namespace IrisController
                 for (int j = 0; j < dictionaryCount; j++)
                 {
                     playFileInfo = playDictionary[i].Dequeue();
-                    if (playFileInfo.FullName.Contains(".g723") == false)
+                    if (!playFileInfo.FullName.Contains(".g723"))
                     {
                         channel_count++;
                         playQueue.Enqueue(playFileInfo);
@@ -298,7 +298,7 @@ namespace IrisController
             // next streamer to start.
             ReadyCount = 0;
             StartSec = 0;
-            if (isPlaying == false)
+            if (!isPlaying)
             {
                 btn_Play.BackgroundImage = Resources.pause;
                 // Only the first streamer is started here. Each StreamIndexCompleted starts the
@@ -332,7 +332,7 @@ namespace IrisController
 
         private void btn_Stop_Click(object sender, EventArgs e)
         {
-            if (isPlaying == true)
+            if (isPlaying)
             {
                 btn_Play.BackgroundImage = Resources.play;
                 // While this is true, StreamStopOccured skips its own clear, which the clear()
@@ -358,7 +358,7 @@ namespace IrisController
 
         private void btn_FastFps_Click(object sender, EventArgs e)
         {
-            if (isPlaying == true)
+            if (isPlaying)
             {
                 float fps = IncreaseFPS();
                 foreach (FileStreamer newStreamer in streamerList)
@@ -370,7 +370,7 @@ namespace IrisController
 
         private void btn_SlowFps_Click(object sender, EventArgs e)
         {
-            if (isPlaying == true)
+            if (isPlaying)
             {
                 float fps = DecreaseFPS();
                 foreach (FileStreamer newStreamer in streamerList)
@@ -394,7 +394,7 @@ namespace IrisController
 
         private void trackbar_timer_Tick(object sender, EventArgs e)
         {
-            if (isPlaying == true && streamerList != null && streamerList.Count > 0)
+            if (isPlaying && streamerList != null && streamerList.Count > 0)
             {
                 int result;
                 FileStreamer Streamer = streamerList[0];
@@ -490,7 +490,7 @@ namespace IrisController
         {
             trackbar_timer.Enabled = false;
 
-            if (stoppedByUser == false && sender == null)
+            if (!stoppedByUser && sender == null)
             {
                 InitializePosition();
                 clear();
@@ -535,7 +535,7 @@ namespace IrisController
 
         public void Stop()
         {
-            if (isPlaying == true)
+            if (isPlaying)
             {
                 btn_Stop_Click(null, null);
             }
