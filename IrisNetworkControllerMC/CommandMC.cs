@@ -700,11 +700,9 @@ namespace IrisNetworkControllerMC
         /// </summary>
         private unsafe void ReleaseResources()
         {
-            sbyte* oldAddr = serverAddr;
-            if (oldAddr != null)
+            if (serverAddr != null)
             {
-                IntPtr oldPtr = new IntPtr((void*)oldAddr);
-                Marshal.FreeHGlobal(oldPtr);
+                Marshal.FreeHGlobal((IntPtr)serverAddr);
                 serverAddr = null;
             }
 
@@ -1137,15 +1135,12 @@ namespace IrisNetworkControllerMC
         /// </summary>
         public unsafe void setServerInfo(String address, int port)
         {
-            sbyte* oldAddr = serverAddr;
-            if (oldAddr != null)
+            if (serverAddr != null)
             {
-                IntPtr oldPtr = new IntPtr((void*)oldAddr);
-                Marshal.FreeHGlobal(oldPtr);
+                Marshal.FreeHGlobal((IntPtr)serverAddr);
             }
 
-            IntPtr pServerIP = Marshal.StringToHGlobalAnsi(address);
-            serverAddr = (sbyte*)pServerIP.ToPointer();
+            serverAddr = (sbyte*)Marshal.StringToHGlobalAnsi(address);
             serverPort = port;
         }
 

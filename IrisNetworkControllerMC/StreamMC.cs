@@ -214,11 +214,9 @@ namespace IrisNetworkControllerMC
         /// </summary>
         private unsafe void ReleaseResources()
         {
-            sbyte* oldAddr = serverAddr;
-            if (oldAddr != null)
+            if (serverAddr != null)
             {
-                IntPtr oldPtr = new IntPtr((void*)oldAddr);
-                Marshal.FreeHGlobal(oldPtr);
+                Marshal.FreeHGlobal((IntPtr)serverAddr);
                 serverAddr = null;
             }
 
@@ -230,19 +228,17 @@ namespace IrisNetworkControllerMC
             NativeMethods.closesocket(strSocket);
             NativeMethods.WSACleanup();
             
-            Decoder* decoderPtr = decoder;
-            if (decoderPtr != null)
+            if (decoder != null)
             {
                 FinishDownload();
-                NativeMethods.DestroyDecoder(decoderPtr);
-                NativeMethods.delete(decoderPtr);
+                NativeMethods.DestroyDecoder(decoder);
+                NativeMethods.delete(decoder);
                 decoder = null;
             }
-            DDraw* ddrawPtr = ddraw;
-            if (ddrawPtr != null)
+            if (ddraw != null)
             {
-                NativeMethods.DestroyDDraw(ddrawPtr);
-                NativeMethods.delete(ddrawPtr);
+                NativeMethods.DestroyDDraw(ddraw);
+                NativeMethods.delete(ddraw);
                 ddraw = null;
             }
 
@@ -267,15 +263,12 @@ namespace IrisNetworkControllerMC
         /// </summary>
         public unsafe void setServerInfo(string address, int port, int CH)
         {
-            sbyte* oldAddr = serverAddr;
-            if (oldAddr != null)
+            if (serverAddr != null)
             {
-                IntPtr oldPtr = new IntPtr((void*)oldAddr);
-                Marshal.FreeHGlobal(oldPtr);
+                Marshal.FreeHGlobal((IntPtr)serverAddr);
             }
 
-            IntPtr pServerIP = Marshal.StringToHGlobalAnsi(address);
-            serverAddr = (sbyte*)pServerIP.ToPointer();
+            serverAddr = (sbyte*)Marshal.StringToHGlobalAnsi(address);
 
             serverPort = port;
             nCH = CH;
@@ -296,10 +289,9 @@ namespace IrisNetworkControllerMC
         /// </summary>
         public unsafe int setIFrameOnly(bool isit)
         {
-            int ret = 0;
             if(decoder == null) return 0;
             decoder->IFrameOnly = isit;
-            return ret;
+            return 0;
         }
 
          public void setFirmVerion(int ver) {
@@ -359,9 +351,7 @@ namespace IrisNetworkControllerMC
          public unsafe uint getPlayingSec()
          {
              if (decoder == null) return 0;
-             uint ret = (uint)decoder->uTimeStamp;
-
-             return ret;
+             return (uint)decoder->uTimeStamp;
          }
          /// <summary>
          /// Wraps the native surface pointer. ddraw must already exist.
