@@ -19,11 +19,11 @@ namespace IrisNetworkControllerMC
         /// <summary>
         /// Winsock values for an IPv4 UDP socket: address family 2, datagram type 2, protocol 17.
         /// </summary>
-        private const int AF_INET = 2;
+        internal const int AF_INET = 2;
         private const int SOCK_DGRAM = 2;
         private const int IPPROTO_UDP = 17;
-        private const int SOCK_STREAM = 1;
-        private const int IPPROTO_TCP = 6;
+        internal const int SOCK_STREAM = 1;
+        internal const int IPPROTO_TCP = 6;
         /// <summary>
         /// Socket handles are kept as uint, so the all-ones failure handle is compared as
         /// uint.MaxValue.

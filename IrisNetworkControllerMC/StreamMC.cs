@@ -70,7 +70,7 @@ namespace IrisNetworkControllerMC
         {
             isThreadRunning = true;
             status = (int)SCSTAT.SCSTAT_WAIT;
-            strSocket = NativeMethods.socket(2, 1, 6);  // AF_INET, SOCK_STREAM, IPPROTO_TCP
+            strSocket = NativeMethods.socket(CommandMC.AF_INET, CommandMC.SOCK_STREAM, CommandMC.IPPROTO_TCP);
             byte[] join = new byte[sizeof(cs_pkt_header_t) + 12];
             int sent = -1;
             fixed (byte* p = join)
