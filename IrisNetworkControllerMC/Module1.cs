@@ -212,7 +212,7 @@ internal partial class Module1
     internal static unsafe void AlignBitStream(CH264BitStream* stream)
     {
         WriteBits(stream, 1, 1u);
-        int usedBits = *(int*)((byte*)stream + 16) % 8;
+        int usedBits = stream->bits % 8;
         if (usedBits != 0)
             WriteZeroBits(stream, 8 - usedBits);
     }
