@@ -162,7 +162,7 @@ internal partial class Module1
         *(DDraw**)((byte*)decoder + DECODER_DDRAW_OFFSET) = ddraw;
     }
 
-    internal static unsafe void DecodeFrame(Decoder* decoder, sbyte* data, int size)
+    internal static unsafe void WriteDownloadFrame(Decoder* decoder, sbyte* data, int size)
     {
         byte* fields = (byte*)decoder;
         WriteIndexData(*(CMPEG4FileIdx**)(fields + DECODER_INDEX_OFFSET), (byte*)data, size, true, *(_iobuf**)(fields + DECODER_FILE_OFFSET));

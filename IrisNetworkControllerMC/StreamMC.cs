@@ -123,7 +123,7 @@ namespace IrisNetworkControllerMC
                     {
                         if (isDownLoad)
                         {
-                            Module1.DecodeFrame(decoder, (sbyte*)p, length);
+                            Module1.WriteDownloadFrame(decoder, (sbyte*)p, length);
                             DownFrame++;
                         }
                     }
@@ -178,7 +178,7 @@ namespace IrisNetworkControllerMC
 
         /// <summary>
         /// Opens the download file at filePath; from then on StreamThread appends each received
-        /// frame to it (Module1.DecodeFrame). setDownLoad(false, ...) is FinishDownload.
+        /// frame to it (Module1.WriteDownloadFrame). setDownLoad(false, ...) is FinishDownload.
         /// </summary>
         public unsafe void setDownLoad(bool isDown, string filePath)
         {

@@ -21,7 +21,7 @@ namespace IrisTests
 
         /// <summary>
         /// Writes a download file of 10 fps from start (the DVR's clock, stamped as UTC) through
-        /// Module1.DecodeFrame, the writer of StreamMC's download: ffmpeg encodes the frames, a key
+        /// Module1.WriteDownloadFrame, the writer of StreamMC's download: ffmpeg encodes the frames, a key
         /// frame each second.
         /// </summary>
         static unsafe string Record(DateTime start, int seconds)
@@ -57,7 +57,7 @@ namespace IrisTests
                     BitConverter.GetBytes(key ? 1 : 0).CopyTo(body, FrameLayout.KEY_OFFSET);
                     Array.Copy(es, unit, body, FrameLayout.HEADER, end - unit);
                     fixed (byte* p = body)
-                        Module1.DecodeFrame(decoder, (sbyte*)p, body.Length);
+                        Module1.WriteDownloadFrame(decoder, (sbyte*)p, body.Length);
                     frame++;
                     unit = end;
                     key = slice = false;
