@@ -11,7 +11,7 @@ internal partial class Module1
     const int DECODER_DDRAW_OFFSET = 24;
     const int DECODER_HEADER_MANAGER_OFFSET = 120;
     const int DECODER_INDEX_OFFSET = 128;
-    const int DECODER_FLAG_OFFSET = 136;
+    const int DECODER_DOWNLOAD_OFFSET = 136;
     const int DECODER_ITIS_OFFSET = 138;
     const int HEADER_BITSTREAM_OFFSET = 8;
     const int INDEX_BUFFER_OFFSET = 8;
@@ -138,20 +138,20 @@ internal partial class Module1
         *(int*)(fields + 140) = 0;
         *(long*)(fields + 96) = 0L;
         *(int*)(fields + 144) = 0;
-        *(fields + DECODER_FLAG_OFFSET) = 0;
+        *(fields + DECODER_DOWNLOAD_OFFSET) = 0;
         *(fields + 137) = 1;
         return decoder;
     }
 
-    internal static unsafe void SetDecoderFlag(Decoder* decoder, bool DN)
+    internal static unsafe void SetDownloadFlag(Decoder* decoder, bool isDown)
     {
-        *(bool*)((byte*)decoder + DECODER_FLAG_OFFSET) = DN;
+        *(bool*)((byte*)decoder + DECODER_DOWNLOAD_OFFSET) = isDown;
     }
 
     internal static unsafe void ReleaseDecoderFile(Decoder* decoder)
     {
         byte* fields = (byte*)decoder;
-        *(fields + DECODER_FLAG_OFFSET) = 0;
+        *(fields + DECODER_DOWNLOAD_OFFSET) = 0;
         _iobuf* file = *(_iobuf**)(fields + DECODER_FILE_OFFSET);
         if (file != null)
             fclose(file);

@@ -190,7 +190,7 @@ namespace IrisNetworkControllerMC
             lock (downLock)
             {
                 decoder->file = NativeMethods.fopen(filePath, "wb");
-                Module1.SetDecoderFlag(decoder, true);
+                Module1.SetDownloadFlag(decoder, true);
                 isDownLoad = true;
             }
         }
