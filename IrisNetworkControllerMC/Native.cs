@@ -12,7 +12,7 @@ public unsafe struct Decoder
     [FieldOffset(0)] public _iobuf* file;
     [FieldOffset(32)] public bool isRender;
     [FieldOffset(33)] public bool IFrameOnly;
-    [FieldOffset(36)] public int iframe;
+    [FieldOffset(36)] public int renderedFrame;
     [FieldOffset(40)] public int droppedFrame;
     [FieldOffset(96)] public long uTimeStamp;
 }

@@ -159,7 +159,7 @@ namespace IrisNetworkControllerMC
                     if (Module1.DecodeVideo(decoder, p + FrameLayout.HEADER, length - FrameLayout.HEADER))
                     {
                         needKey = false;
-                        decoder->iframe++;
+                        decoder->renderedFrame++;
                         decoder->uTimeStamp = ms / 1000;
                         if (status == (int)SCSTAT.SCSTAT_CONNSUCC)
                             status = (int)SCSTAT.SCSTAT_STREAMING;
@@ -321,8 +321,8 @@ namespace IrisNetworkControllerMC
          public unsafe int getRendredFrame()
          {
              if (decoder == null) return 0;
-             int frame = decoder->iframe;
-             decoder->iframe = 0;
+             int frame = decoder->renderedFrame;
+             decoder->renderedFrame = 0;
 
              return frame;
          }
