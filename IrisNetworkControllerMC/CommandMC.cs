@@ -147,8 +147,7 @@ namespace IrisNetworkControllerMC
                 return false;
             }
 
-            uint addr;
-            addr = NativeMethods.inet_addr(address);
+            uint addr = NativeMethods.inet_addr(address);
             ushort sport = NativeMethods.htons((ushort)port);
             NativeMethods.connect(audioSendSocket, addr, sport);
 
