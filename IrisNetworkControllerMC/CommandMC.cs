@@ -156,8 +156,8 @@ namespace IrisNetworkControllerMC
 
         /// <summary>
         /// Fills the fixed packet preamble: six 0xff bytes, two 0x55 bytes, then the command and
-        /// its bitwise complement. For cmd = 3, field2 holds ~3, which is -4 as an int, so field1 ^
-        /// field2 is always -1. Returns the same pointer it was given.
+        /// its bitwise complement. For cmd = 3, notCommand holds ~3, which is -4 as an int, so
+        /// command ^ notCommand is always -1. Returns the same pointer it was given.
         /// </summary>
         internal static unsafe cs_pkt_header_t* PrepareHeader(cs_pkt_header_t* ptrHeader, int cmd)
         {
@@ -169,8 +169,8 @@ namespace IrisNetworkControllerMC
             ptrHeader->id6 = 0xff;
             ptrHeader->iris1 = 0x55;
             ptrHeader->iris2 = 0x55;
-            ptrHeader->field1 = cmd;
-            ptrHeader->field2 = ~cmd;
+            ptrHeader->command = cmd;
+            ptrHeader->notCommand = ~cmd;
             return ptrHeader;
         }
 

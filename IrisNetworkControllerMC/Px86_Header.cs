@@ -45,13 +45,13 @@ namespace IrisNetworkControllerMC
     {
         public byte id1, id2, id3, id4, id5, id6;
         public byte iris1, iris2;
-        public int field1;  // command (CSCMD)
-        public int field2;  // ~command
+        public int command;     // CSCMD
+        public int notCommand;  // ~command
         public int length;  // body bytes that follow
     }
 
     /// <summary>
-    /// Command codes (cs_pkt_header_t.field1) and their bodies. Command link: base port + 17 (TCP).
+    /// Command codes (cs_pkt_header_t.command) and their bodies. Command link: base port + 17 (TCP).
     /// Stream link of channel i (1-based): base port + i (TCP). Audio: UDP, see AUDIO_START.
     /// </summary>
     public enum CSCMD : int
