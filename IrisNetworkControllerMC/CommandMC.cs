@@ -19,11 +19,11 @@ namespace IrisNetworkControllerMC
         /// <summary>
         /// Winsock values for an IPv4 UDP socket: address family 2, datagram type 2, protocol 17.
         /// </summary>
-        private const int AF_INET = 2;
+        internal const int AF_INET = 2;
         private const int SOCK_DGRAM = 2;
         private const int IPPROTO_UDP = 17;
-        private const int SOCK_STREAM = 1;
-        private const int IPPROTO_TCP = 6;
+        internal const int SOCK_STREAM = 1;
+        internal const int IPPROTO_TCP = 6;
         /// <summary>
         /// Socket handles are kept as uint, so the all-ones failure handle is compared as
         /// uint.MaxValue.
@@ -147,8 +147,7 @@ namespace IrisNetworkControllerMC
                 return false;
             }
 
-            uint addr;
-            addr = NativeMethods.inet_addr(address);
+            uint addr = NativeMethods.inet_addr(address);
             ushort sport = NativeMethods.htons((ushort)port);
             NativeMethods.connect(audioSendSocket, addr, sport);
 
@@ -157,8 +156,8 @@ namespace IrisNetworkControllerMC
 
         /// <summary>
         /// Fills the fixed packet preamble: six 0xff bytes, two 0x55 bytes, then the command and
-        /// its bitwise complement. For cmd = 3, field2 holds ~3, which is -4 as an int, so field1 ^
-        /// field2 is always -1. Returns the same pointer it was given.
+        /// its bitwise complement. For cmd = 3, notCommand holds ~3, which is -4 as an int, so
+        /// command ^ notCommand is always -1. Returns the same pointer it was given.
         /// </summary>
         internal static unsafe cs_pkt_header_t* PrepareHeader(cs_pkt_header_t* ptrHeader, int cmd)
         {
@@ -170,8 +169,8 @@ namespace IrisNetworkControllerMC
             ptrHeader->id6 = 0xff;
             ptrHeader->iris1 = 0x55;
             ptrHeader->iris2 = 0x55;
-            ptrHeader->field1 = cmd;
-            ptrHeader->field2 = ~cmd;
+            ptrHeader->command = cmd;
+            ptrHeader->notCommand = ~cmd;
             return ptrHeader;
         }
 
@@ -700,11 +699,9 @@ namespace IrisNetworkControllerMC
         /// </summary>
         private unsafe void ReleaseResources()
         {
-            sbyte* oldAddr = serverAddr;
-            if (oldAddr != null)
+            if (serverAddr != null)
             {
-                IntPtr oldPtr = new IntPtr((void*)oldAddr);
-                Marshal.FreeHGlobal(oldPtr);
+                Marshal.FreeHGlobal((IntPtr)serverAddr);
                 serverAddr = null;
             }
 
@@ -1137,15 +1134,12 @@ namespace IrisNetworkControllerMC
         /// </summary>
         public unsafe void setServerInfo(String address, int port)
         {
-            sbyte* oldAddr = serverAddr;
-            if (oldAddr != null)
+            if (serverAddr != null)
             {
-                IntPtr oldPtr = new IntPtr((void*)oldAddr);
-                Marshal.FreeHGlobal(oldPtr);
+                Marshal.FreeHGlobal((IntPtr)serverAddr);
             }
 
-            IntPtr pServerIP = Marshal.StringToHGlobalAnsi(address);
-            serverAddr = (sbyte*)pServerIP.ToPointer();
+            serverAddr = (sbyte*)Marshal.StringToHGlobalAnsi(address);
             serverPort = port;
         }
 

@@ -70,7 +70,7 @@ namespace IrisNetworkControllerMC
         {
             isThreadRunning = true;
             status = (int)SCSTAT.SCSTAT_WAIT;
-            strSocket = NativeMethods.socket(2, 1, 6);  // AF_INET, SOCK_STREAM, IPPROTO_TCP
+            strSocket = NativeMethods.socket(CommandMC.AF_INET, CommandMC.SOCK_STREAM, CommandMC.IPPROTO_TCP);
             byte[] join = new byte[sizeof(cs_pkt_header_t) + 12];
             int sent = -1;
             fixed (byte* p = join)
@@ -123,7 +123,7 @@ namespace IrisNetworkControllerMC
                     {
                         if (isDownLoad)
                         {
-                            Module1.DecodeFrame(decoder, (sbyte*)p, length);
+                            Module1.WriteDownloadFrame(decoder, (sbyte*)p, length);
                             DownFrame++;
                         }
                     }
@@ -159,7 +159,7 @@ namespace IrisNetworkControllerMC
                     if (Module1.DecodeVideo(decoder, p + FrameLayout.HEADER, length - FrameLayout.HEADER))
                     {
                         needKey = false;
-                        decoder->iframe++;
+                        decoder->renderedFrame++;
                         decoder->uTimeStamp = ms / 1000;
                         if (status == (int)SCSTAT.SCSTAT_CONNSUCC)
                             status = (int)SCSTAT.SCSTAT_STREAMING;
@@ -178,7 +178,7 @@ namespace IrisNetworkControllerMC
 
         /// <summary>
         /// Opens the download file at filePath; from then on StreamThread appends each received
-        /// frame to it (Module1.DecodeFrame). setDownLoad(false, ...) is FinishDownload.
+        /// frame to it (Module1.WriteDownloadFrame). setDownLoad(false, ...) is FinishDownload.
         /// </summary>
         public unsafe void setDownLoad(bool isDown, string filePath)
         {
@@ -190,7 +190,7 @@ namespace IrisNetworkControllerMC
             lock (downLock)
             {
                 decoder->file = NativeMethods.fopen(filePath, "wb");
-                Module1.SetDecoderFlag(decoder, true);
+                Module1.SetDownloadFlag(decoder, true);
                 isDownLoad = true;
             }
         }
@@ -214,11 +214,9 @@ namespace IrisNetworkControllerMC
         /// </summary>
         private unsafe void ReleaseResources()
         {
-            sbyte* oldAddr = serverAddr;
-            if (oldAddr != null)
+            if (serverAddr != null)
             {
-                IntPtr oldPtr = new IntPtr((void*)oldAddr);
-                Marshal.FreeHGlobal(oldPtr);
+                Marshal.FreeHGlobal((IntPtr)serverAddr);
                 serverAddr = null;
             }
 
@@ -230,19 +228,17 @@ namespace IrisNetworkControllerMC
             NativeMethods.closesocket(strSocket);
             NativeMethods.WSACleanup();
             
-            Decoder* decoderPtr = decoder;
-            if (decoderPtr != null)
+            if (decoder != null)
             {
                 FinishDownload();
-                NativeMethods.DestroyDecoder(decoderPtr);
-                NativeMethods.delete(decoderPtr);
+                NativeMethods.DestroyDecoder(decoder);
+                NativeMethods.delete(decoder);
                 decoder = null;
             }
-            DDraw* ddrawPtr = ddraw;
-            if (ddrawPtr != null)
+            if (ddraw != null)
             {
-                NativeMethods.DestroyDDraw(ddrawPtr);
-                NativeMethods.delete(ddrawPtr);
+                NativeMethods.DestroyDDraw(ddraw);
+                NativeMethods.delete(ddraw);
                 ddraw = null;
             }
 
@@ -267,15 +263,12 @@ namespace IrisNetworkControllerMC
         /// </summary>
         public unsafe void setServerInfo(string address, int port, int CH)
         {
-            sbyte* oldAddr = serverAddr;
-            if (oldAddr != null)
+            if (serverAddr != null)
             {
-                IntPtr oldPtr = new IntPtr((void*)oldAddr);
-                Marshal.FreeHGlobal(oldPtr);
+                Marshal.FreeHGlobal((IntPtr)serverAddr);
             }
 
-            IntPtr pServerIP = Marshal.StringToHGlobalAnsi(address);
-            serverAddr = (sbyte*)pServerIP.ToPointer();
+            serverAddr = (sbyte*)Marshal.StringToHGlobalAnsi(address);
 
             serverPort = port;
             nCH = CH;
@@ -296,10 +289,9 @@ namespace IrisNetworkControllerMC
         /// </summary>
         public unsafe int setIFrameOnly(bool isit)
         {
-            int ret = 0;
             if(decoder == null) return 0;
             decoder->IFrameOnly = isit;
-            return ret;
+            return 0;
         }
 
          public void setFirmVerion(int ver) {
@@ -329,8 +321,8 @@ namespace IrisNetworkControllerMC
          public unsafe int getRendredFrame()
          {
              if (decoder == null) return 0;
-             int frame = decoder->iframe;
-             decoder->iframe = 0;
+             int frame = decoder->renderedFrame;
+             decoder->renderedFrame = 0;
 
              return frame;
          }
@@ -359,9 +351,7 @@ namespace IrisNetworkControllerMC
          public unsafe uint getPlayingSec()
          {
              if (decoder == null) return 0;
-             uint ret = (uint)decoder->uTimeStamp;
-
-             return ret;
+             return (uint)decoder->uTimeStamp;
          }
          /// <summary>
          /// Wraps the native surface pointer. ddraw must already exist.
