@@ -61,23 +61,17 @@ namespace IrisNetworkController
 
         public byte[, ,] getm_DAYFULL()
         {
-            byte[, ,] temp = new byte[24, 16, 60];
-            temp = commandMC.getm_DAYFULL();
-            return temp;
+            return commandMC.getm_DAYFULL();
         }
 
         public byte[] getm_DAYTIME()
         {
-            byte[] temp = new byte[24];
-            temp = commandMC.getm_DAYTIME();
-            return temp;
+            return commandMC.getm_DAYTIME();
         }
 
         public byte[,] getm_PBDATA()
         {
-            byte[,] temp = new byte[16, 60];
-            temp = commandMC.getm_PBDATA();
-            return temp;
+            return commandMC.getm_PBDATA();
         }
 
         public bool isLogined()
