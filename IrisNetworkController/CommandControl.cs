@@ -76,9 +76,9 @@ namespace IrisNetworkController
 
         public bool isLogined()
         {
-            // 5 is the same status code that raises LoginSuccess. It reads false after Reset until
+            // CCSTAT_LOGINSUCC is the status that raises LoginSuccess. It reads false after Reset until
             // the next tick restores laststat.
-            return (laststat == 5 ? true : false);
+            return laststat == (int)CCSTAT.CCSTAT_LOGINSUCC;
         }
 
         public int getChannel()
@@ -368,27 +368,27 @@ namespace IrisNetworkController
             if (laststat != currentstat)
             {
                 laststat = currentstat;
-                if (currentstat == 2)
+                if (currentstat == (int)CCSTAT.CCSTAT_CONNFAIL)
                 {
                     if (ConnectionFailed != null)
                         ConnectionFailed(this, new EventArgs());
                 }
-                else if (currentstat == 3)
+                else if (currentstat == (int)CCSTAT.CCSTAT_CONNSUCC)
                 {
                     if (ConnectionEstablished != null)
                         ConnectionEstablished(this, new EventArgs());
                 }
-                else if (currentstat == 4)
+                else if (currentstat == (int)CCSTAT.CCSTAT_CONNLOST)
                 {
                     if (ConnectionLost != null)
                         ConnectionLost(this, new EventArgs());
                 }
-                else if (currentstat == 6)
+                else if (currentstat == (int)CCSTAT.CCSTAT_LOGINFAIL)
                 {
                     if (LoginFailed != null)
                         LoginFailed(this, new EventArgs());
                 }
-                else if (currentstat == 5)
+                else if (currentstat == (int)CCSTAT.CCSTAT_LOGINSUCC)
                 {
                     if (LoginSuccess != null)
                         LoginSuccess(this, new EventArgs());
@@ -401,27 +401,27 @@ namespace IrisNetworkController
             if (lastpbstat != currentstat)
             {
                 lastpbstat = currentstat;
-                if (currentstat == 9)
+                if (currentstat == (int)CCSTAT.CCSTAT_PBEND)
                 {
                     if (PlaybackEnd != null)
                         PlaybackEnd(this, new EventArgs());
                 }
-                else if (currentstat == 10)
+                else if (currentstat == (int)CCSTAT.CCSTAT_PBFAIL)
                 {
                     if (PlaybackFail != null)
                         PlaybackFail(this, new EventArgs());
                 }
-                else if (currentstat == 7)
+                else if (currentstat == (int)CCSTAT.CCSTAT_PBHOUR)
                 {
                     if (HourListReceived != null)
                         HourListReceived(this, new EventArgs());
                 }
-                else if (currentstat == 8)
+                else if (currentstat == (int)CCSTAT.CCSTAT_PBMINUTE)
                 {
                     if (MinuteListReceived != null)
                         MinuteListReceived(this, new EventArgs());
                 }
-                else if (currentstat == 12)
+                else if (currentstat == (int)CCSTAT.CCSTAT_PBDAYFULL)
                 {
                     if (DayFullReceived != null)
                         DayFullReceived(this, new EventArgs());
@@ -443,7 +443,7 @@ namespace IrisNetworkController
             if (lastoptstat != currentstat)
             {
                 lastoptstat = currentstat;
-                if (currentstat == 11)
+                if (currentstat == (int)CCSTAT.CCSTAT_OPT_RECV)
                 {
                     if (opt == null)
                         opt = new DVROptionArgs();
