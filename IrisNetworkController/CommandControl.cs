@@ -495,9 +495,6 @@ namespace IrisNetworkController
             // NullReferenceException.
             SystemInfo tempsys = new SystemInfo();
 
-            tempsys.m_SETUP_PASSWD = new byte[32];
-            tempsys.m_SETUP_VERSION_INFO = new byte[32];
-
             tempsys.m_SETUP_LANG = this.commandMC.getLANG();
             tempsys.m_SETUP_PASSWD = this.commandMC.getPassWord();
             tempsys.m_SETUP_VIDEO_FMT = this.commandMC.getVideoFMT();
@@ -511,9 +508,6 @@ namespace IrisNetworkController
         public void SetDispInfo()
         {
             DisplayInfo tempdisp = new DisplayInfo();
-
-            tempdisp.m_SETUP_BRIGHTNESS = new byte[16];
-            tempdisp.m_SETUP_CONTRAST = new byte[16];
 
             tempdisp.m_SETUP_BRIGHTNESS = this.commandMC.getBrightness();
             tempdisp.m_SETUP_CONTRAST = this.commandMC.getContrast();
@@ -530,9 +524,6 @@ namespace IrisNetworkController
         {
             CameraInfo tempcam = new CameraInfo();
 
-            tempcam.m_SETUP_CAMID = new byte[16, 16];
-            tempcam.m_SETUP_PTZTYPE = new byte[16];
-
             tempcam.m_SETUP_CAMID = this.commandMC.getCAMID();
             tempcam.m_SETUP_PTZTYPE = this.commandMC.getPTZType();
 
@@ -543,13 +534,6 @@ namespace IrisNetworkController
         {
             RecordInfo temprec = new RecordInfo();
 
-            temprec.m_SETUP_REC_DELLOCK = new byte[16];
-            temprec.m_SETUP_REC_FRAMERATE = new byte[16];
-            temprec.m_SETUP_REC_QUALITY = new byte[16];
-            temprec.m_SETUP_REC_RESOLUTION = new byte[16];
-            temprec.m_SETUP_REC_SOUNDON = new byte[16];
-            temprec.m_SETUP_REC_USE = new byte[16];
-            
             temprec.m_SETUP_REC_DELLOCK = this.commandMC.getDelLock();
             temprec.m_SETUP_REC_FRAMERATE = this.commandMC.getFrameRate();
             temprec.m_SETUP_REC_QUALITY = this.commandMC.getQuality();
@@ -567,7 +551,6 @@ namespace IrisNetworkController
         {
             MotionInfo tempmot = new MotionInfo();
 
-            tempmot.m_SETUP_EVENTREC_AREA = new byte[16, 10, 11];
             tempmot.m_SETUP_EVENTREC_AREA = this.commandMC.getEventArea();
 
             opt.motinfo = tempmot;
@@ -576,19 +559,6 @@ namespace IrisNetworkController
         public void SetEvtInfo()
         {
             EventInfo tempevt = new EventInfo();
-            tempevt.m_SETUP_EVTREC_ALARM_IN = new byte[16];
-            tempevt.m_SETUP_EVTREC_BUZZER = new byte[16];
-            tempevt.m_SETUP_EVTREC_DELETE_LOCK = new byte[16];
-            tempevt.m_SETUP_EVTREC_DURATION = new byte[16];
-            tempevt.m_SETUP_EVTREC_ENABLE = new byte[16];
-            tempevt.m_SETUP_EVTREC_FRAME = new byte[16];
-            tempevt.m_SETUP_EVTREC_OUT = new byte[16];
-            tempevt.m_SETUP_EVTREC_PRE_REC = new byte[16];
-            tempevt.m_SETUP_EVTREC_QUALITY = new byte[16];
-            tempevt.m_SETUP_EVTREC_SENSITIVITY = new byte[16];
-            tempevt.m_SETUP_EVTREC_SENSOR = new byte[16];
-            tempevt.m_SETUP_EVTREC_TYPE = new byte[16];
-
             tempevt.m_SETUP_EVTREC_ALARM_IN = this.commandMC.getAlarmIn();
             tempevt.m_SETUP_EVTREC_BUZZER = this.commandMC.getBuzzer();
             tempevt.m_SETUP_EVTREC_DELETE_LOCK = this.commandMC.getRecDelLock();
@@ -609,7 +579,6 @@ namespace IrisNetworkController
         {
             WeeklyInfo tempweek = new WeeklyInfo();
 
-            tempweek.m_SETUP_REC_SCHWEEKY = new byte[7, 24];
             tempweek.m_SETUP_REC_SCHWEEKY = this.commandMC.getSCHWeeky();
 
             opt.weekinfo = tempweek;
@@ -619,7 +588,6 @@ namespace IrisNetworkController
         {
             MonthlyInfo tempmonth = new MonthlyInfo();
 
-            tempmonth.m_SETUP_REC_SCHMONTHY = new byte[31, 24];
             tempmonth.m_SETUP_REC_SCHMONTHY = this.commandMC.getSCHMonthy();
 
             opt.monthinfo = tempmonth;
@@ -639,13 +607,6 @@ namespace IrisNetworkController
         public void SetSubInfo()
         {
             SubUserInfo tempsub = new SubUserInfo();
-
-            tempsub.suid = new byte[10, 16];
-            tempsub.sunet = new byte[10];
-            tempsub.suptz = new byte[10];
-            tempsub.susearch = new byte[10];
-            tempsub.susetup = new byte[10];
-            tempsub.sutout = new byte[10];
 
             tempsub.suid = this.commandMC.getsuid();
             tempsub.sunet = this.commandMC.getnet();
