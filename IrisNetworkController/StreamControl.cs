@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-using System.Runtime.InteropServices;
 using IrisNetworkControllerMC;
 using System.Resources;
 
@@ -97,8 +96,7 @@ namespace IrisNetworkController
         {
             // Reading Handle creates the window if needed; this must run before any member that
             // uses streamMC.
-            HandleRef UIParent = new HandleRef(this, Handle);
-            streamMC = new StreamMC(UIParent.Handle);
+            streamMC = new StreamMC(Handle);
             StreamThread = null;
             // Seeding the last status stops the first tick from raising an event for the starting
             // state.
