@@ -21,7 +21,7 @@ namespace IrisNetworkController
         private bool isAddSeq = false;
         int laststat = 0;
         int nCH = 0;
-        bool isStream = false;
+        bool isPBMode = false;
         bool isDownloading = false;
 
         int last_fr, last_br;
@@ -102,8 +102,8 @@ namespace IrisNetworkController
             // state.
             laststat = streamMC.getStatus();
             checkStat.Enabled = true;
-            isStream = PBMode;
-            streamMC.setPBMode(isStream);
+            isPBMode = PBMode;
+            streamMC.setPBMode(isPBMode);
             // The session ID is cast to int, so values above int.MaxValue wrap.
             streamMC.setSessionID((int)sessionID);
             last_fr = 0;
@@ -120,7 +120,7 @@ namespace IrisNetworkController
             checkStat.Enabled = false;
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            InitializeMe(isStream, sessionID);
+            InitializeMe(isPBMode, sessionID);
         }
 
         public void SetIFrame(bool iFrame)
