@@ -61,30 +61,24 @@ namespace IrisNetworkController
 
         public byte[, ,] getm_DAYFULL()
         {
-            byte[, ,] temp = new byte[24, 16, 60];
-            temp = commandMC.getm_DAYFULL();
-            return temp;
+            return commandMC.getm_DAYFULL();
         }
 
         public byte[] getm_DAYTIME()
         {
-            byte[] temp = new byte[24];
-            temp = commandMC.getm_DAYTIME();
-            return temp;
+            return commandMC.getm_DAYTIME();
         }
 
         public byte[,] getm_PBDATA()
         {
-            byte[,] temp = new byte[16, 60];
-            temp = commandMC.getm_PBDATA();
-            return temp;
+            return commandMC.getm_PBDATA();
         }
 
         public bool isLogined()
         {
-            // 5 is the same status code that raises LoginSuccess. It reads false after Reset until
+            // CCSTAT_LOGINSUCC is the status that raises LoginSuccess. It reads false after Reset until
             // the next tick restores laststat.
-            return (laststat == 5 ? true : false);
+            return laststat == (int)CCSTAT.CCSTAT_LOGINSUCC;
         }
 
         public int getChannel()
@@ -374,27 +368,27 @@ namespace IrisNetworkController
             if (laststat != currentstat)
             {
                 laststat = currentstat;
-                if (currentstat == 2)
+                if (currentstat == (int)CCSTAT.CCSTAT_CONNFAIL)
                 {
                     if (ConnectionFailed != null)
                         ConnectionFailed(this, new EventArgs());
                 }
-                else if (currentstat == 3)
+                else if (currentstat == (int)CCSTAT.CCSTAT_CONNSUCC)
                 {
                     if (ConnectionEstablished != null)
                         ConnectionEstablished(this, new EventArgs());
                 }
-                else if (currentstat == 4)
+                else if (currentstat == (int)CCSTAT.CCSTAT_CONNLOST)
                 {
                     if (ConnectionLost != null)
                         ConnectionLost(this, new EventArgs());
                 }
-                else if (currentstat == 6)
+                else if (currentstat == (int)CCSTAT.CCSTAT_LOGINFAIL)
                 {
                     if (LoginFailed != null)
                         LoginFailed(this, new EventArgs());
                 }
-                else if (currentstat == 5)
+                else if (currentstat == (int)CCSTAT.CCSTAT_LOGINSUCC)
                 {
                     if (LoginSuccess != null)
                         LoginSuccess(this, new EventArgs());
@@ -407,27 +401,27 @@ namespace IrisNetworkController
             if (lastpbstat != currentstat)
             {
                 lastpbstat = currentstat;
-                if (currentstat == 9)
+                if (currentstat == (int)CCSTAT.CCSTAT_PBEND)
                 {
                     if (PlaybackEnd != null)
                         PlaybackEnd(this, new EventArgs());
                 }
-                else if (currentstat == 10)
+                else if (currentstat == (int)CCSTAT.CCSTAT_PBFAIL)
                 {
                     if (PlaybackFail != null)
                         PlaybackFail(this, new EventArgs());
                 }
-                else if (currentstat == 7)
+                else if (currentstat == (int)CCSTAT.CCSTAT_PBHOUR)
                 {
                     if (HourListReceived != null)
                         HourListReceived(this, new EventArgs());
                 }
-                else if (currentstat == 8)
+                else if (currentstat == (int)CCSTAT.CCSTAT_PBMINUTE)
                 {
                     if (MinuteListReceived != null)
                         MinuteListReceived(this, new EventArgs());
                 }
-                else if (currentstat == 12)
+                else if (currentstat == (int)CCSTAT.CCSTAT_PBDAYFULL)
                 {
                     if (DayFullReceived != null)
                         DayFullReceived(this, new EventArgs());
@@ -449,7 +443,7 @@ namespace IrisNetworkController
             if (lastoptstat != currentstat)
             {
                 lastoptstat = currentstat;
-                if (currentstat == 11)
+                if (currentstat == (int)CCSTAT.CCSTAT_OPT_RECV)
                 {
                     if (opt == null)
                         opt = new DVROptionArgs();
@@ -501,9 +495,6 @@ namespace IrisNetworkController
             // NullReferenceException.
             SystemInfo tempsys = new SystemInfo();
 
-            tempsys.m_SETUP_PASSWD = new byte[32];
-            tempsys.m_SETUP_VERSION_INFO = new byte[32];
-
             tempsys.m_SETUP_LANG = this.commandMC.getLANG();
             tempsys.m_SETUP_PASSWD = this.commandMC.getPassWord();
             tempsys.m_SETUP_VIDEO_FMT = this.commandMC.getVideoFMT();
@@ -517,9 +508,6 @@ namespace IrisNetworkController
         public void SetDispInfo()
         {
             DisplayInfo tempdisp = new DisplayInfo();
-
-            tempdisp.m_SETUP_BRIGHTNESS = new byte[16];
-            tempdisp.m_SETUP_CONTRAST = new byte[16];
 
             tempdisp.m_SETUP_BRIGHTNESS = this.commandMC.getBrightness();
             tempdisp.m_SETUP_CONTRAST = this.commandMC.getContrast();
@@ -536,9 +524,6 @@ namespace IrisNetworkController
         {
             CameraInfo tempcam = new CameraInfo();
 
-            tempcam.m_SETUP_CAMID = new byte[16, 16];
-            tempcam.m_SETUP_PTZTYPE = new byte[16];
-
             tempcam.m_SETUP_CAMID = this.commandMC.getCAMID();
             tempcam.m_SETUP_PTZTYPE = this.commandMC.getPTZType();
 
@@ -549,13 +534,6 @@ namespace IrisNetworkController
         {
             RecordInfo temprec = new RecordInfo();
 
-            temprec.m_SETUP_REC_DELLOCK = new byte[16];
-            temprec.m_SETUP_REC_FRAMERATE = new byte[16];
-            temprec.m_SETUP_REC_QUALITY = new byte[16];
-            temprec.m_SETUP_REC_RESOLUTION = new byte[16];
-            temprec.m_SETUP_REC_SOUNDON = new byte[16];
-            temprec.m_SETUP_REC_USE = new byte[16];
-            
             temprec.m_SETUP_REC_DELLOCK = this.commandMC.getDelLock();
             temprec.m_SETUP_REC_FRAMERATE = this.commandMC.getFrameRate();
             temprec.m_SETUP_REC_QUALITY = this.commandMC.getQuality();
@@ -573,7 +551,6 @@ namespace IrisNetworkController
         {
             MotionInfo tempmot = new MotionInfo();
 
-            tempmot.m_SETUP_EVENTREC_AREA = new byte[16, 10, 11];
             tempmot.m_SETUP_EVENTREC_AREA = this.commandMC.getEventArea();
 
             opt.motinfo = tempmot;
@@ -582,19 +559,6 @@ namespace IrisNetworkController
         public void SetEvtInfo()
         {
             EventInfo tempevt = new EventInfo();
-            tempevt.m_SETUP_EVTREC_ALARM_IN = new byte[16];
-            tempevt.m_SETUP_EVTREC_BUZZER = new byte[16];
-            tempevt.m_SETUP_EVTREC_DELETE_LOCK = new byte[16];
-            tempevt.m_SETUP_EVTREC_DURATION = new byte[16];
-            tempevt.m_SETUP_EVTREC_ENABLE = new byte[16];
-            tempevt.m_SETUP_EVTREC_FRAME = new byte[16];
-            tempevt.m_SETUP_EVTREC_OUT = new byte[16];
-            tempevt.m_SETUP_EVTREC_PRE_REC = new byte[16];
-            tempevt.m_SETUP_EVTREC_QUALITY = new byte[16];
-            tempevt.m_SETUP_EVTREC_SENSITIVITY = new byte[16];
-            tempevt.m_SETUP_EVTREC_SENSOR = new byte[16];
-            tempevt.m_SETUP_EVTREC_TYPE = new byte[16];
-
             tempevt.m_SETUP_EVTREC_ALARM_IN = this.commandMC.getAlarmIn();
             tempevt.m_SETUP_EVTREC_BUZZER = this.commandMC.getBuzzer();
             tempevt.m_SETUP_EVTREC_DELETE_LOCK = this.commandMC.getRecDelLock();
@@ -615,7 +579,6 @@ namespace IrisNetworkController
         {
             WeeklyInfo tempweek = new WeeklyInfo();
 
-            tempweek.m_SETUP_REC_SCHWEEKY = new byte[7, 24];
             tempweek.m_SETUP_REC_SCHWEEKY = this.commandMC.getSCHWeeky();
 
             opt.weekinfo = tempweek;
@@ -625,7 +588,6 @@ namespace IrisNetworkController
         {
             MonthlyInfo tempmonth = new MonthlyInfo();
 
-            tempmonth.m_SETUP_REC_SCHMONTHY = new byte[31, 24];
             tempmonth.m_SETUP_REC_SCHMONTHY = this.commandMC.getSCHMonthy();
 
             opt.monthinfo = tempmonth;
@@ -645,13 +607,6 @@ namespace IrisNetworkController
         public void SetSubInfo()
         {
             SubUserInfo tempsub = new SubUserInfo();
-
-            tempsub.suid = new byte[10, 16];
-            tempsub.sunet = new byte[10];
-            tempsub.suptz = new byte[10];
-            tempsub.susearch = new byte[10];
-            tempsub.susetup = new byte[10];
-            tempsub.sutout = new byte[10];
 
             tempsub.suid = this.commandMC.getsuid();
             tempsub.sunet = this.commandMC.getnet();

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-using System.Runtime.InteropServices;
 using IrisNetworkControllerMC;
 using System.Resources;
 
@@ -22,7 +21,7 @@ namespace IrisNetworkController
         private bool isAddSeq = false;
         int laststat = 0;
         int nCH = 0;
-        bool isStream = false;
+        bool isPBMode = false;
         bool isDownloading = false;
 
         int last_fr, last_br;
@@ -97,15 +96,14 @@ namespace IrisNetworkController
         {
             // Reading Handle creates the window if needed; this must run before any member that
             // uses streamMC.
-            HandleRef UIParent = new HandleRef(this, Handle);
-            streamMC = new StreamMC(UIParent.Handle);
+            streamMC = new StreamMC(Handle);
             StreamThread = null;
             // Seeding the last status stops the first tick from raising an event for the starting
             // state.
             laststat = streamMC.getStatus();
             checkStat.Enabled = true;
-            isStream = PBMode;
-            streamMC.setPBMode(isStream);
+            isPBMode = PBMode;
+            streamMC.setPBMode(isPBMode);
             // The session ID is cast to int, so values above int.MaxValue wrap.
             streamMC.setSessionID((int)sessionID);
             last_fr = 0;
@@ -122,7 +120,7 @@ namespace IrisNetworkController
             checkStat.Enabled = false;
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            InitializeMe(isStream, sessionID);
+            InitializeMe(isPBMode, sessionID);
         }
 
         public void SetIFrame(bool iFrame)
