@@ -45,7 +45,7 @@ namespace IrisNetworkControllerMC
     {
         public byte id1, id2, id3, id4, id5, id6;
         public byte iris1, iris2;
-        public int command;     // CSCMD
+        public int command;  // CSCMD
         public int notCommand;  // ~command
         public int length;  // body bytes that follow
     }
